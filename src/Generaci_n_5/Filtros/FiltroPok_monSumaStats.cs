@@ -1,0 +1,28 @@
+using System;
+
+namespace PokéLAB.Generación_5.Filtros
+{
+    public class FiltroPokémonSumaStats : IFiltro
+    {
+        protected UInt32 _Suma;
+
+        public FiltroPokémonSumaStats(object suma)
+        {
+            // The boxed value must be exactly a uint; any other boxed numeric type throws on
+            // unboxing.
+            _Suma = (uint)suma;
+        }
+
+        public bool Apto(object o)
+        {
+            Pokémon pokémon = (Pokémon)o;
+
+            uint _SumaPokémon = 0;
+            for (byte i = 0; i < pokémon.Stats.Length; i++)
+                _SumaPokémon += pokémon.Stats[i];
+
+            // The sum acts only as a lower bound; there is no upper limit.
+            return _SumaPokémon >= _Suma;
+        }
+    }
+}
