@@ -107,4 +107,19 @@ namespace PokéLAB.Generación_5
     
     /// <summary>Posibles tipos elementales de los Pokémon.</summary>
     public enum EnumTipos { NORMAL, LUCHA, VOLADOR, VENENO, TIERRA, ROCA, BICHO, FANTASMA, ACERO, FUEGO, AGUA, PLANTA, ELÉCTRICO, PSÍQUICO, HIELO, DRAGÓN, SINIESTRO }
+
+    /// <summary>Posibles versiones de los juegos.</summary>
+    public enum EnumVersiones { ZAFIRO, RUBÍ, ESMERALDA, ROJO_FUEGO, VERDE_HOJA, HEART_GOLD, SOUL_SILVER, DIAMANTE, PERLA, PLATINO, COLLOSEUM_XD, BLANCO, NEGRO }
+
+    /// <summary>Versiones de la quinta generación con descripciones propias de cada Pokémon.</summary>
+    public enum EnumVersionesV { BLANCO, NEGRO }
+
+    /// <summary>Posibles métodos de evolución (identificador de 16 bits del bloque de evolución).</summary>
+    public enum EnumTiposEvoluciones {
+        NINGUNO, FELICIDAD, FELICIDAD_DÍA, FELICIDAD_NOCHE, SUBIR_NIVEL, INTERCAMBIO, INTERCAMBIO_CON_OBJETO, INTERCAMBIO_POR_POKÉMON,
+        CON_OBJETO, ATAQUE_MAYOR_DEFENSA, ATAQUE_IGUAL_DEFENSA, ATAQUE_MENOR_DEFENSA, PIDH_MOD10_MENOR_IGUAL_4, PIDH_MOD10_MAYOR_IGUAL_5,
+        NIVEL_ESPECIAL, FREE_PARTY_SPOT, BELLEZA, MACHO_CON_OBJETO, HEMBRA_CON_OBJETO, SUBIR_NIVEL_DÍA_CON_OBJETO, SUBIR_NIVEL_NOCHE_CON_OBJETO,
+        SUBIR_NIVEL_CON_ATAQUE, SUBIR_NIVEL_CON_POKÉMON_EN_EQUIPO, SUBIR_NIVEL_MACHO, SUBIR_NIVEL_HEMBRA, SUBIR_NIVEL_CUEVA_ELECTROROCA,
+        SUBIR_NIVEL_BOSQUE_AZULEJO, SUBIR_NIVEL_MONTE_TUERCA
+    }
 }

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Imaging;
-using PokéLAB.Otros;
 
 namespace PokéLAB.Generación_5 {
     /// <summary>
