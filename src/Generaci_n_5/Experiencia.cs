@@ -77,9 +77,9 @@ namespace PokéLAB.Generación_5
                         }
 
                         // The small correction depends on the level modulo 3. For example, at
-                        // level 70 (70 % 3 = 1) it gives 343000 * (1.274 - 0.4667 - 0.008) ≈
-                        // 274174.
-                        return (uint) Math.Max(nivel * nivel * nivel * (1.274 - nivel / 150.0 - largoTransitorio), 0);
+                        // level 70 (70 % 3 = 1) it gives 343000 * (1.274 - 23 / 50.0 - 0.008) =
+                        // 276458.
+                        return (uint) Math.Max(nivel * nivel * nivel * (1.274 - nivel / 3 / 50.0 - largoTransitorio), 0);
                     }
 
                     else
@@ -93,7 +93,7 @@ namespace PokéLAB.Generación_5
                         return (uint) (nivel * nivel * nivel * (14 + nivel) / 50.0);
 
                     else
-                        return (uint) (nivel * nivel * nivel * (32 + (nivel / 2.0)) / 50.0);
+                        return (uint) (nivel * nivel * nivel * (32 + (nivel / 2)) / 50.0);
 
                 case EnumCrecimientos.LENTO:
                     return (uint) (nivel * nivel * nivel * 1.25);
@@ -183,7 +183,7 @@ namespace PokéLAB.Generación_5
         /// Indexed in parallel with NombresAumentosPoderRegalo; both arrays must keep the same
         /// length and order.
         /// </summary>
-        public static double[] AumentosPoderRegalo = new double[] { 1, 0.5, 0.66, 0.8, 1.2, 1.5, 2, 2, 2 };
+        public static double[] AumentosPoderRegalo = new double[] { 1, 0.8, 0.66, 0.5, 1.2, 1.5, 2, 2, 2 };
         public static string[] NombresAumentosPoderRegalo = new string[] { "---", "↓", "↓↓", "↓↓↓", "↑", "↑↑", "↑↑↑", "S", "Máx" };
     }
 }
