@@ -4,8 +4,7 @@ namespace PokéLAB.Generación_5 {
     /// </summary>
     public class MovimientoNivel {
         /// <summary>
-        /// All bits set; presumably marks the end of a level-move list in the data, since nothing
-        /// here uses it.
+        /// All bits set; marks the end of each level-move list in the movimientos_nivel resource.
         /// </summary>
         public const uint SEPARADOR = 0xFFFFFFFF;
         public const byte OFFSET_MOVIMIENTO = 0;

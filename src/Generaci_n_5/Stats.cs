@@ -35,6 +35,7 @@ namespace PokéLAB.Generación_5 {
         /// <param name="naturaleza">Naturaleza del Pokémon</param>
         /// <returns>1 si no influye la naturaleza y 1.1 o 0.9 dependiendo de si influye positiva o negativamente</returns>
         public static double MultiplicadorStatPornaturaleza(EnumStatsPokémon stat, EnumNaturalezas naturaleza) {
+            if (Naturaleza.Aumenta(naturaleza) == Naturaleza.Disminuye(naturaleza)) return SIN_ALTERACIÓN_NATURALEZA;
             if (stat == Naturaleza.Aumenta(naturaleza)) {
                 return NATURALEZA_AUMENTA_STAT;
             }

@@ -60,9 +60,42 @@ namespace PokéLAB.Properties {
             }
         }
         
+        internal static byte[] evoluciones {
+            get {
+                object obj = ResourceManager.GetObject("evoluciones", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static string habilidades {
+            get {
+                return ResourceManager.GetString("habilidades", resourceCulture);
+            }
+        }
+        
         internal static string localizaciones_pkm {
             get {
                 return ResourceManager.GetString("localizaciones_pkm", resourceCulture);
+            }
+        }
+        
+        internal static string movimientos {
+            get {
+                return ResourceManager.GetString("movimientos", resourceCulture);
+            }
+        }
+        
+        internal static byte[] movimientos_huevo {
+            get {
+                object obj = ResourceManager.GetObject("movimientos_huevo", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] movimientos_nivel {
+            get {
+                object obj = ResourceManager.GetObject("movimientos_nivel", resourceCulture);
+                return ((byte[])(obj));
             }
         }
         
@@ -75,6 +108,25 @@ namespace PokéLAB.Properties {
         internal static string naturalezas_inglés {
             get {
                 return ResourceManager.GetString("naturalezas_inglés", resourceCulture);
+            }
+        }
+        
+        internal static string objetos {
+            get {
+                return ResourceManager.GetString("objetos", resourceCulture);
+            }
+        }
+        
+        internal static byte[] pokémon {
+            get {
+                object obj = ResourceManager.GetObject("pokémon", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static string pokémon_textos {
+            get {
+                return ResourceManager.GetString("pokémon_textos", resourceCulture);
             }
         }
         
