@@ -304,9 +304,7 @@ namespace PokéLAB.Colaboraciones.Zalsalix
                                     str.WriteByte(data[0x51]);
                                 }
 
-                                // Here only 0xFF 0x00 or 0x00 0x00 at 0x50-0x51 counts as blank. A
-                                // value of 0xFF 0xFF at that pair leaves 0x52-0x53 unchanged.
-                                if ((data[0x50] == 0xFF && data[0x51] == 0x00) || (data[0x50] == 0x00 && data[0x51] == 0x00))
+                                if ((data[0x50] == 0xFF && data[0x51] == 0xFF) || (data[0x50] == 0x00 && data[0x51] == 0x00))
                                 {
                                     data[0x52] = 0x00;
                                     str.WriteByte(data[0x52]);

@@ -124,8 +124,7 @@ namespace PokéLAB.Generación_5.Laboratorio
                 elementRaiz = (System.Xml.XmlElement)xmlNodeListPokémons[i];
                 p = _Pokémons[i];
 
-                // The Item attribute is never read here, so the Objeto of each member keeps its
-                // previous value after loading.
+                p.Objeto = System.Convert.ToUInt32(elementRaiz.GetAttribute("Item"));
                 p.Habilidad = System.Convert.ToByte(elementRaiz.GetAttribute("Ability"));
                 p.Número = System.Convert.ToUInt32(elementRaiz.GetAttribute("Num"));
                 p.Naturaleza = (EnumNaturalezas)System.Convert.ToByte(elementRaiz.GetAttribute("Nature"));

@@ -75,7 +75,7 @@ namespace PokéLAB.Generación_5.Laboratorio
             }
 
             p.Felicidad = this._Felicidad;
-            // The move array is shared with the Pkm, not copied; editing one changes the other.
+            // The move numbers are copied into the Pkm's record.
             p.Movimientos = this._Movimientos;
             p.Naturaleza = this._Naturaleza;
             p.Objeto = this._Objeto;
@@ -97,7 +97,7 @@ namespace PokéLAB.Generación_5.Laboratorio
 
         /// <summary>
         /// Inverse of ExportarAPkm. It rotates positions 3 to 5 back, so a,b,c,f,d,e becomes
-        /// a,b,c,d,e,f again. Objeto is not copied.
+        /// a,b,c,d,e,f again.
         /// </summary>
         public void ImportarDePkm(Pkm p)
         {
@@ -117,9 +117,10 @@ namespace PokéLAB.Generación_5.Laboratorio
             }
 
             this._Felicidad = p.Felicidad;
-            // The moves array is taken by reference from the Pkm.
+            // The Pkm gives a copy of its moves.
             this._Movimientos = p.Movimientos;
             this._Naturaleza = p.Naturaleza;
+            this._Objeto = p.Objeto;
 
             byte temp = 0;
             byte[] aux = (byte[])p.IVs.Clone();

@@ -88,8 +88,9 @@ namespace PokéLAB.Generación_5.Laboratorio
          * Entrada: Pokémon con los datos en memoria, en orden (A, B, C, D), 
          *          order es un array de 4 bytes, que indica qué bloque se coloca primero
          *          por ejemplo, (A, D, B, C, ...)
+         *          inversa deshace ese orden: el bloque que está en la posición i vuelve a la posición de orden[i]
          */
-        public static void RecolocarBloques(Pkm pkm, String orden)
+        public static void RecolocarBloques(Pkm pkm, String orden, bool inversa = false)
         {
             // Any order string not exactly four characters long leaves the blocks unchanged.
             if (orden.Length != 4)
@@ -99,6 +100,14 @@ namespace PokéLAB.Generación_5.Laboratorio
             byte[][] bloques = new byte[4][];
             bloques[0] = pkm.BloqueA; bloques[1] = pkm.BloqueB;
             bloques[2] = pkm.BloqueC; bloques[3] = pkm.BloqueD;
+            if (inversa)
+            {
+                byte[][] ordenados = new byte[4][];
+                for (int i = 0; i < 4; i++)
+                    ordenados[orden[i] - 65] = bloques[i];
+                bloques = ordenados;
+                orden = "ABCD";
+            }
 
             pkm.BloqueA = bloques[(byte)(orden[0] - 65)];       // Los caracteres ASCII de A, B, C y D son, 65, 66, 67, 68
             pkm.BloqueB = bloques[(byte)(orden[1] - 65)];       // El número resultante de restar 65 a cada carácter se corresponde
@@ -111,38 +120,39 @@ namespace PokéLAB.Generación_5.Laboratorio
          * La cadena se genera con el algoritmo NonSwappingSeeded (secuencia de 32 bits pseudoaleatorios siguiendo la sucesión 2n - 3)
          * -- http://projectpokemon.org/wiki/Pokemon_NDS_4th_Generation
          * 
-         * Entrada: Pokemon con los datos en memoria, en cualquier orden de datos
+         * Entrada: Pokemon con los datos en memoria, en cualquier orden de datos;
+         *          inversa deshace el orden que corresponde a su PID
          */
-        public static void MezclarBloquesPkm(Pkm pkm) // Función que decodifica la estructura de datos de un pokemon de la cuarta generación (Diamante, Perla, Platino, HeartGold y SoulSilver)
+        public static void MezclarBloquesPkm(Pkm pkm, bool inversa = false) // Función que decodifica la estructura de datos de un pokemon de la cuarta generación (Diamante, Perla, Platino, HeartGold y SoulSilver)
         {
             // Bits 13 to 17 of the PID give 0 to 31; the modulo folds them onto the 24 orderings.
             // For example a PID of 0x6000 gives 3, which means "ACDB".
             switch (((pkm.PID & 0x3E000) >> 13) % 24)
             {
-                case 0: RecolocarBloques(pkm, "ABCD"); return;
-                case 1: RecolocarBloques(pkm, "ABDC"); return;
-                case 2: RecolocarBloques(pkm, "ACBD"); return;
-                case 3: RecolocarBloques(pkm, "ACDB"); return;
-                case 4: RecolocarBloques(pkm, "ADBC"); return;
-                case 5: RecolocarBloques(pkm, "ADCB"); return;
-                case 6: RecolocarBloques(pkm, "BACD"); return;
-                case 7: RecolocarBloques(pkm, "BADC"); return;
-                case 8: RecolocarBloques(pkm, "BCAD"); return;
-                case 9: RecolocarBloques(pkm, "BCDA"); return;
-                case 10: RecolocarBloques(pkm, "BDAC"); return;
-                case 11: RecolocarBloques(pkm, "BDCA"); return;
-                case 12: RecolocarBloques(pkm, "CABD"); return;
-                case 13: RecolocarBloques(pkm, "CADB"); return;
-                case 14: RecolocarBloques(pkm, "CBAD"); return;
-                case 15: RecolocarBloques(pkm, "CBDA"); return;
-                case 16: RecolocarBloques(pkm, "CDAB"); return;
-                case 17: RecolocarBloques(pkm, "CDBA"); return;
-                case 18: RecolocarBloques(pkm, "DABC"); return;
-                case 19: RecolocarBloques(pkm, "DACB"); return;
-                case 20: RecolocarBloques(pkm, "DBAC"); return;
-                case 21: RecolocarBloques(pkm, "DBCA"); return;
-                case 22: RecolocarBloques(pkm, "DCAB"); return;
-                case 23: RecolocarBloques(pkm, "DCBA"); return;
+                case 0: RecolocarBloques(pkm, "ABCD", inversa); return;
+                case 1: RecolocarBloques(pkm, "ABDC", inversa); return;
+                case 2: RecolocarBloques(pkm, "ACBD", inversa); return;
+                case 3: RecolocarBloques(pkm, "ACDB", inversa); return;
+                case 4: RecolocarBloques(pkm, "ADBC", inversa); return;
+                case 5: RecolocarBloques(pkm, "ADCB", inversa); return;
+                case 6: RecolocarBloques(pkm, "BACD", inversa); return;
+                case 7: RecolocarBloques(pkm, "BADC", inversa); return;
+                case 8: RecolocarBloques(pkm, "BCAD", inversa); return;
+                case 9: RecolocarBloques(pkm, "BCDA", inversa); return;
+                case 10: RecolocarBloques(pkm, "BDAC", inversa); return;
+                case 11: RecolocarBloques(pkm, "BDCA", inversa); return;
+                case 12: RecolocarBloques(pkm, "CABD", inversa); return;
+                case 13: RecolocarBloques(pkm, "CADB", inversa); return;
+                case 14: RecolocarBloques(pkm, "CBAD", inversa); return;
+                case 15: RecolocarBloques(pkm, "CBDA", inversa); return;
+                case 16: RecolocarBloques(pkm, "CDAB", inversa); return;
+                case 17: RecolocarBloques(pkm, "CDBA", inversa); return;
+                case 18: RecolocarBloques(pkm, "DABC", inversa); return;
+                case 19: RecolocarBloques(pkm, "DACB", inversa); return;
+                case 20: RecolocarBloques(pkm, "DBAC", inversa); return;
+                case 21: RecolocarBloques(pkm, "DBCA", inversa); return;
+                case 22: RecolocarBloques(pkm, "DCAB", inversa); return;
+                case 23: RecolocarBloques(pkm, "DCBA", inversa); return;
             }
         }
 
@@ -202,9 +212,7 @@ namespace PokéLAB.Generación_5.Laboratorio
                 pkm[i] = (byte)(pkm[i] ^ lower);
                 pkm[i + 1] = (byte)(pkm[i + 1] ^ upper);
             }
-            // The same order table is used for both directions, so this call only undoes a shuffle
-            // for orders that are their own inverse.
-            MezclarBloquesPkm(pkm);             // Desencriptación
+            MezclarBloquesPkm(pkm, true);       // Desencriptación
         }
     }
 
