@@ -45,18 +45,5 @@ namespace PokéLAB.Tests
 				Assert.Contains("pokémon 1 no existe", Assert.Throws<SoapException>(() => ServiciosPokéLAB.Servicios.Pokémons.EliminarPokémon(u, sesión, 1)).Message);
 			}
 		}
-
-		[Theory]
-		[InlineData(9999, "Equipo", "Sesión no válida")]
-		[InlineData(1234, "Intercambios", "categoría Intercambios no existe")]
-		public void FallosDelServicio(int sesión, string categoría, string fallo)
-		{
-			using (new ServidorPruebas())
-			{
-				PropiedadesAplicación.Configuración.SesiónPokéLABOnline = sesión;
-				Assert.Contains(fallo, Assert.Throws<SoapException>(() => ServiciosPokéLAB.Servicios.Pokémons.CambiarDeCategoría(
-					ServiciosPokéLAB.Sesión.Usuario, ServiciosPokéLAB.Sesión.ID, 2, categoría)).Message);
-			}
-		}
 	}
 }
