@@ -21,7 +21,7 @@ namespace PokéLAB.Ejemplo
 
             // Sin fichero de configuración junto al ejecutable se usan los valores por defecto
             PropiedadesAplicación.CargarConfiguración();
-            // Carga también el Movedex y el Objetodex
+            // Carga también el Movedex, el Objetodex, las habilidades y la tabla de experiencia
             Pokédex.Cargar();
 
             PO equipo = new PO();

@@ -15,7 +15,6 @@ public class DatosJuego
     public DatosJuego()
     {
         if (!Pokédex.Cargado) Pokédex.Cargar();
-        if (!Habilidad.Cargado) Habilidad.Cargar();
     }
 
     static Pokémon P(uint n) => Pokédex.Get(n);

@@ -12,7 +12,6 @@ namespace PokéLAB.Tests
 		public Equipos()
 		{
 			if (!Pokédex.Cargado) Pokédex.Cargar();
-			Experiencia.CargarTablaExperiencia();
 		}
 
 		static POPokémon Miembro(uint número, byte forma, uint objeto, byte nivel, bool brillante)
@@ -36,24 +35,26 @@ namespace PokéLAB.Tests
 		[Fact]
 		public void FicheroDeEquipo()
 		{
-			PO equipo = new PO { NombreEntrenador = "Rojo", Categoría = "OU", Avatar = 7, Versión = 2, MensajeInformaciónEntrenador = "Hola", MensajeVictoria = "Bien", MensajeDerrota = "Mal" };
+			// Los textos con caracteres especiales de XML se escriben escapados y se leen sin cambios
+			PO equipo = new PO { NombreEntrenador = "Rojo & Azul", Categoría = "OU", Avatar = 7, Versión = 2, MensajeInformaciónEntrenador = "Hola", MensajeVictoria = "¡\"Bien\"!", MensajeDerrota = "Mal" };
 			uint[] números = { 113, 487, 440, 242, 223, 226 };
 			for (int i = 0; i < 6; i++)
 			{
 				equipo.Pokémons[i] = Miembro(números[i], (byte)(i == 1 ? 1 : 0), (uint)(i == 0 ? 256 : i == 2 ? 110 : 0), (byte)(10 + i), i == 3);
 				equipo.Pokémons[i].SexoMacho = i % 2 == 0;
 			}
+			equipo.Pokémons[0].Mote = "<Chan>";
 			string fichero = Path.GetTempFileName();
 			try
 			{
 				equipo.Guardar(fichero);
 				PO leído = new PO();
 				leído.Cargar(fichero);
-				Assert.Equal(new object[] { "Rojo", "OU", 7u, 2, "Hola", "Bien", "Mal" }, new object[] { leído.NombreEntrenador, leído.Categoría, leído.Avatar, leído.Versión, leído.MensajeInformaciónEntrenador, leído.MensajeVictoria, leído.MensajeDerrota });
+				Assert.Equal(new object[] { "Rojo & Azul", "OU", 7u, 2, "Hola", "¡\"Bien\"!", "Mal" }, new object[] { leído.NombreEntrenador, leído.Categoría, leído.Avatar, leído.Versión, leído.MensajeInformaciónEntrenador, leído.MensajeVictoria, leído.MensajeDerrota });
 				Assert.Equal(equipo.Pokémons.Select(Campos), leído.Pokémons.Select(Campos));
 
 				string detalle = leído.ToStringDetalle();
-				Assert.StartsWith("Rojo\r\nInformación:Hola\r\nVictoria: Bien\r\nDerrota: Mal\r\n#113 Mote113(Chansey)\r\nObjeto: Puño Suerte\r\nNaturaleza: modesta\r\n#487 Mote487(Giratina Origen)", detalle);
+				Assert.StartsWith("Rojo & Azul\r\nInformación:Hola\r\nVictoria: ¡\"Bien\"!\r\nDerrota: Mal\r\n#113 <Chan>(Chansey)\r\nObjeto: Puño Suerte\r\nNaturaleza: modesta\r\n#487 Mote487(Giratina Origen)", detalle);
 				Assert.Contains("#440 Mote440(Happiny)\r\nObjeto: Piedra Oval", detalle);
 
 				File.WriteAllText(fichero, "<Equipo />");
@@ -62,8 +63,37 @@ namespace PokéLAB.Tests
 			finally { File.Delete(fichero); }
 		}
 
+		/// <summary>
+		/// Hace la prueba en un dominio nuevo, como un programa anfitrión que acaba de empezar y solo carga la configuración y la Pokédex
+		/// </summary>
+		static void EnAnfitriónNuevo(CrossAppDomainDelegate prueba)
+		{
+			AppDomain anfitrión = AppDomain.CreateDomain("Anfitrión", null, AppDomain.CurrentDomain.SetupInformation);
+			try
+			{
+				anfitrión.SetData("prueba", prueba);
+				anfitrión.DoCallBack(() =>
+				{
+					try
+					{
+						PropiedadesAplicación.CargarConfiguración();
+						Pokédex.Cargar();
+						((CrossAppDomainDelegate)AppDomain.CurrentDomain.GetData("prueba"))();
+					}
+					catch (Exception e) { AppDomain.CurrentDomain.SetData("fallo", e.Message); }
+				});
+				Assert.Null(anfitrión.GetData("fallo"));
+			}
+			finally { AppDomain.Unload(anfitrión); }
+		}
+
 		[Fact]
 		public void MiembroYRegistro()
+		{
+			EnAnfitriónNuevo(MiembroYRegistroEnElAnfitrión);
+		}
+
+		static void MiembroYRegistroEnElAnfitrión()
 		{
 			POPokémon p = Miembro(113, 0, 256, 50, false);
 			Pkm pkm = p.ExportarAPkm();

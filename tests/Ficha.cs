@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -17,8 +19,6 @@ namespace PokéLAB.Tests
 		public Ficha()
 		{
 			if (!Pokédex.Cargado) Pokédex.Cargar();
-			if (!Habilidad.Cargado) Habilidad.Cargar();
-			Experiencia.CargarTablaExperiencia();
 		}
 
 		static Pkm Chansey(byte últimoIV, uint objeto)
@@ -89,6 +89,79 @@ namespace PokéLAB.Tests
 				Assert.True(ficha.cSeleccionado.Visible);
 			}
 			finally { PropiedadesAplicación.Configuración.AvisoSumaIVs = anterior; }
+		}
+
+		/// <summary>
+		/// Comprueba en la pantalla de Xvfb que la ficha, dentro de sus límites, dibuja la imagen y el texto de cada etiqueta
+		/// </summary>
+		static void DibujadaEnPantalla(PPkm ficha, params string[] textos)
+		{
+			Rectangle límites = ficha.Parent.RectangleToScreen(ficha.Bounds), cliente = ficha.RectangleToScreen(ficha.ClientRectangle);
+			using (Bitmap pantalla = new Bitmap(límites.Width, límites.Height))
+			{
+				using (Graphics g = Graphics.FromImage(pantalla)) g.CopyFromScreen(límites.Location, Point.Empty, límites.Size);
+				Control[] etiquetas = new Control[] { ficha.lNombre, ficha.lNivel, ficha.lNaturaleza, ficha.lHabilidad }.Concat(ficha.pIV.Controls.Cast<Control>()).ToArray();
+				Assert.Equal(textos, etiquetas.Select(e => e.Text));
+				// La imagen instalada es roja; el texto, oscuro
+				Assert.True(Dibujado(pantalla, ficha.pImagen, límites, cliente, c => c.R > 200 && c.G < 80 && c.B < 80), "imagen sin dibujar");
+				foreach (Control e in etiquetas)
+					Assert.True(Dibujado(pantalla, e, límites, cliente, c => c.GetBrightness() < 0.4), e.Name + " sin texto dibujado");
+			}
+		}
+
+		/// <summary>Si el control queda dentro de los límites de la ficha y deja en su parte visible algún punto del color</summary>
+		static bool Dibujado(Bitmap pantalla, Control control, Rectangle límites, Rectangle cliente, Func<Color, bool> color)
+		{
+			Rectangle r = control.RectangleToScreen(control.ClientRectangle);
+			Assert.True(límites.Contains(r), control.Name + " fuera de la ficha: " + r);
+			r.Intersect(cliente);
+			r.Offset(-límites.X, -límites.Y);
+			for (int x = r.Left; x < r.Right; x++)
+				for (int y = r.Top; y < r.Bottom; y++)
+					if (color(pantalla.GetPixel(x, y))) return true;
+			return false;
+		}
+
+		[Fact]
+		public void FichasDelMiembroDeUnEquipoEnPantalla()
+		{
+			PO equipo = new PO();
+			equipo.Cargar(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "equipo.tp"));
+			Pkm chansey = equipo.Pokémons[0].ExportarAPkm();
+			// Imagen frontal de la especie instalada junto al ejecutable
+			bool carpeta = Directory.Exists(Pokédex.DIR);
+			string imagen = Path.Combine(Pokédex.DIR, "frente", "113" + (PropiedadesAplicación.Configuración.Animaciones ? ".gif" : ".png"));
+			Directory.CreateDirectory(Path.GetDirectoryName(imagen));
+			using (Bitmap roja = new Bitmap(32, 32))
+			{
+				using (Graphics g = Graphics.FromImage(roja)) g.Clear(Color.Red);
+				roja.Save(imagen);
+			}
+			try
+			{
+				Fichas(chansey);
+			}
+			finally
+			{
+				File.Delete(imagen);
+				if (!carpeta) Directory.Delete(Pokédex.DIR, true);
+			}
+		}
+
+		static void Fichas(Pkm chansey)
+		{
+			using (Form f = new Form { StartPosition = FormStartPosition.Manual, Location = new Point(0, 0), Size = new Size(400, 200) })
+			{
+				PPkm ficha = new PPkm { Pokémon = chansey, Location = new Point(10, 10) };
+				PPokémon fichaEnLínea = new PPokémon { Pokémon = chansey, Location = new Point(200, 10) };
+				f.Controls.Add(ficha);
+				f.Controls.Add(fichaEnLínea);
+				f.Show();
+				for (int i = 0; i < 10; i++) { Application.DoEvents(); Thread.Sleep(20); }
+				string[] textos = { "Suertudo", "Nv. 50", "Modesta", "Cura Natural", "31", "20", "31", "10", "31", "31" };
+				DibujadaEnPantalla(ficha, textos);
+				DibujadaEnPantalla(fichaEnLínea, textos);
+			}
 		}
 
 		[Fact]

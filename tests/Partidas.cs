@@ -25,6 +25,8 @@ namespace PokéLAB.Tests
 		[InlineData(0x40000)]
 		public void CajasDeLaPartida(int tamaño)
 		{
+			// Los llamadores de la biblioteca leen las cajas sin InternalsVisibleTo
+			Assert.True(typeof(SAV).IsPublic);
 			byte[] datos = new byte[tamaño];
 			// Un PID por cada uno de los 24 órdenes de bloques, en las casillas 0 a 23; la 24 queda con PID 0
 			for (int k = 0; k < 24; k++)
@@ -110,6 +112,19 @@ namespace PokéLAB.Tests
 			Pkm corregido = PokeTBFixer_V5.Corregir(p);
 			Assert.Equal(esperado, BitConverter.ToString(corregido.Datos, 0x48, 22).Replace('-', ' '));
 			Assert.Equal(corregido.Datos, p.Datos);
+		}
+
+		[Fact]
+		public void CorrectorConservaLoQueSigueAUnNombreDeEntrenadorDeSieteLetras()
+		{
+			// Lugar de encuentro 4 (uno de los valores de la lista) y nombre "Zalsali": 0x74-0x75 = 69 00
+			Pkm p = ParaCorregir(4, 0x00, false);
+			System.Text.Encoding.Unicode.GetBytes("Zalsali").CopyTo(p.Datos, 0x68);
+			p[0x76] = 0xFF; p[0x77] = 0xFF;
+			for (int i = 0x78; i < 0x88; i++) p[i] = (byte)i;
+			p[0x80] = 0x04; p[0x81] = 0x00;
+			byte[] tras = p.Datos.Skip(0x68).Take(0x20).ToArray();
+			Assert.Equal(tras, PokeTBFixer_V5.Corregir(p).Datos.Skip(0x68).Take(0x20));
 		}
 	}
 }

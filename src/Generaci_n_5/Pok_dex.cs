@@ -43,11 +43,14 @@ namespace PokéLAB.Generación_5 {
 
         /// <summary>
         /// Carga las especies de los recursos, y antes el Movedex y el Objetodex si no lo están: los Pokémon
-        /// leen sus movimientos al crearse y sus evoluciones nombran objetos
+        /// leen sus movimientos al crearse y sus evoluciones nombran objetos. También carga, si no lo están,
+        /// las habilidades y la tabla de experiencia, que leen los registros y sus fichas
         /// </summary>
         public static void Cargar() {
             if (!Movedex.Cargado) Movedex.Cargar();
             if (!Objetodex.Cargado) Objetodex.Cargar();
+            if (!Habilidad.Cargado) Habilidad.Cargar();
+            if (!Experiencia.Cargado) Experiencia.CargarTablaExperiencia();
 
             Dictionary<uint, Pokémon> tmpPokémon = new Dictionary<uint, Pokémon>();
             Dictionary<uint, string[]> tmpNombres = new Dictionary<uint, string[]>();

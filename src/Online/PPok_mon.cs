@@ -89,12 +89,10 @@ namespace PokéLAB.Online
             // 
             // PPokémon
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.ContextMenuStrip = this.contextMenuStrip;
             this.Name = "PPokémon";
             this.Seleccionable = true;
-            this.Size = new System.Drawing.Size(121, 61);
             this.Controls.SetChildIndex(this.pImagen, 0);
             this.Controls.SetChildIndex(this.lNombre, 0);
             this.Controls.SetChildIndex(this.lNivel, 0);

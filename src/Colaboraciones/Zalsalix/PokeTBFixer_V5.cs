@@ -1125,7 +1125,8 @@ namespace PokéLAB.Colaboraciones.Zalsalix
                     if (data[0x08] == 0x81 && data[0x09] == 0x02 || data[0x08] == 0x82 && data[0x09] == 0x02 || data[0x7E] == 0x62 && data[0x7F] == 0xEA || data[0x80] == 0x04 && data[0x81] == 0x00 || data[0x80] == 0x4B && data[0x81] == 0x00 || data[0x7E] == 0x63 && data[0x7F] == 0xEA || data[0x80] == 0x3A && data[0x81] == 0x02 || data[0x80] == 0x03 && data[0x81] == 0x02 || data[0x7E] == 0x33 && data[0x7F] == 0x75 && oF == 0)
                     {
                         // Both bytes at 0x74-0x75 must differ from 0xFF and from 0x00 for the pair
-                        // to count as in use. That case sets 0x76-0x77 to 0xFF 0xFF.
+                        // to count as in use. That case sets 0x76-0x77 to 0xFF 0xFF; a blank pair
+                        // clears them, and any other pair leaves them as they are.
                         if ((data[0x74] != 0xFF && data[0x75] != 0xFF) && (data[0x74] != 0x00 && data[0x75] != 0x00))
                         {
                             data[0x76] = 0xFF;
@@ -1139,6 +1140,11 @@ namespace PokéLAB.Colaboraciones.Zalsalix
                             data[0x76] = 0x00;
                             str.WriteByte(data[0x76]);
                             data[0x77] = 0x00;
+                            str.WriteByte(data[0x77]);
+                        }
+                        else
+                        {
+                            str.WriteByte(data[0x76]);
                             str.WriteByte(data[0x77]);
                         }
                     }

@@ -163,8 +163,8 @@ namespace PokéLAB.Generación_5.Laboratorio
         }
 
         /// <summary>
-        /// Writes the team as hand-built XML in UTF-8. Text values go out unescaped, so a name or
-        /// message containing a quote or '&lt;' yields a file that Cargar cannot parse.
+        /// Writes the team as hand-built XML in UTF-8. Text values are escaped, so a name or
+        /// message containing a quote, '&amp;' or '&lt;' loads back unchanged.
         /// </summary>
         public void Guardar(string fichero)
         {
@@ -173,14 +173,14 @@ namespace PokéLAB.Generación_5.Laboratorio
 
             // Attribute order matches what Cargar reads by name, so order only matters to other
             // readers of the file.
-            streamWriterFichero.WriteLine("<Team version=\"" + _Versión + "\" gen=\"" + _Generación + "\" defaultTier=\"" + _Categoría + "\">");
-            streamWriterFichero.WriteLine("\t<Trainer loseMsg=\"" + _MensajeDerrota + "\" avatar=\"" + _Avatar + "\" winMsg=\"" + _MensajeVictoria + "\" infoMsg=\"" + _MensajeInformaciónEntrenador + "\">" + _NombreEntrenador + "</Trainer>");
+            streamWriterFichero.WriteLine("<Team version=\"" + _Versión + "\" gen=\"" + _Generación + "\" defaultTier=\"" + System.Security.SecurityElement.Escape(_Categoría) + "\">");
+            streamWriterFichero.WriteLine("\t<Trainer loseMsg=\"" + System.Security.SecurityElement.Escape(_MensajeDerrota) + "\" avatar=\"" + _Avatar + "\" winMsg=\"" + System.Security.SecurityElement.Escape(_MensajeVictoria) + "\" infoMsg=\"" + System.Security.SecurityElement.Escape(_MensajeInformaciónEntrenador) + "\">" + System.Security.SecurityElement.Escape(_NombreEntrenador) + "</Trainer>");
 
             for (int i = 0; i < _Pokémons.Length; i++)
             {
                 p = _Pokémons[i];
 
-                streamWriterFichero.WriteLine("\t<Pokemon Item=\"" + p.Objeto + "\" Ability=\"" + p.Habilidad + "\" Num=\"" + p.Número + "\" Nature=\"" + ((byte)p.Naturaleza) + "\" Shiny=\"" + (p.Brillante ? "1" : "0") + "\" Nickname=\"" + p.Mote + "\" Forme=\"" + p.Forma + "\" Happiness=\"" + p.Felicidad + "\" Lvl=\"" + p.Nivel + "\" Gender=\"" + (p.SexoMacho ? "1" : "2") + "\">");
+                streamWriterFichero.WriteLine("\t<Pokemon Item=\"" + p.Objeto + "\" Ability=\"" + p.Habilidad + "\" Num=\"" + p.Número + "\" Nature=\"" + ((byte)p.Naturaleza) + "\" Shiny=\"" + (p.Brillante ? "1" : "0") + "\" Nickname=\"" + System.Security.SecurityElement.Escape(p.Mote) + "\" Forme=\"" + p.Forma + "\" Happiness=\"" + p.Felicidad + "\" Lvl=\"" + p.Nivel + "\" Gender=\"" + (p.SexoMacho ? "1" : "2") + "\">");
 
                 for (int j = 0; j < p.Movimientos.Length; j++)
                 {

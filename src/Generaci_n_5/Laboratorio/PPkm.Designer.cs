@@ -63,28 +63,28 @@ namespace PokéLAB.Generación_5.Laboratorio
             // 
             this.lNombre.AutoSize = true;
             this.lNombre.Location = new System.Drawing.Point(34, 1);
-            this.lNombre.MaximumSize = new System.Drawing.Size(70, 13);
+            this.lNombre.MaximumSize = new System.Drawing.Size(70, 0);
             this.lNombre.Name = "lNombre";
             // 
             // lNivel
             // 
             this.lNivel.AutoSize = true;
             this.lNivel.Location = new System.Drawing.Point(34, 12);
-            this.lNivel.MaximumSize = new System.Drawing.Size(70, 13);
+            this.lNivel.MaximumSize = new System.Drawing.Size(70, 0);
             this.lNivel.Name = "lNivel";
             // 
             // lNaturaleza
             // 
             this.lNaturaleza.AutoSize = true;
             this.lNaturaleza.Location = new System.Drawing.Point(34, 23);
-            this.lNaturaleza.MaximumSize = new System.Drawing.Size(70, 13);
+            this.lNaturaleza.MaximumSize = new System.Drawing.Size(70, 0);
             this.lNaturaleza.Name = "lNaturaleza";
             // 
             // lHabilidad
             // 
             this.lHabilidad.AutoSize = true;
             this.lHabilidad.Location = new System.Drawing.Point(1, 34);
-            this.lHabilidad.MaximumSize = new System.Drawing.Size(100, 13);
+            this.lHabilidad.MaximumSize = new System.Drawing.Size(100, 0);
             this.lHabilidad.Name = "lHabilidad";
             // 
             // cSeleccionado

@@ -2,7 +2,7 @@ using System;
 
 namespace PokéLAB.Generación_5.Laboratorio
 {
-    internal class SAV
+    public class SAV
     {
         public static string EXTENSIÓN_FICHERO = ".sav";
         public static string FILTRO_FICHEROS = "Partida guardada|*" + EXTENSIÓN_FICHERO;
