@@ -139,28 +139,23 @@ namespace PokéLAB.Tests
 			}
 			try
 			{
-				Fichas(chansey);
+				using (Form f = new Form { StartPosition = FormStartPosition.Manual, Location = new Point(0, 0), Size = new Size(400, 200) })
+				{
+					PPkm ficha = new PPkm { Pokémon = chansey, Location = new Point(10, 10) };
+					PPokémon fichaEnLínea = new PPokémon { Pokémon = chansey, Location = new Point(200, 10) };
+					f.Controls.Add(ficha);
+					f.Controls.Add(fichaEnLínea);
+					f.Show();
+					for (int i = 0; i < 10; i++) { Application.DoEvents(); Thread.Sleep(20); }
+					string[] textos = { "Suertudo", "Nv. 50", "Modesta", "Cura Natural", "31", "20", "31", "10", "31", "31" };
+					DibujadaEnPantalla(ficha, textos);
+					DibujadaEnPantalla(fichaEnLínea, textos);
+				}
 			}
 			finally
 			{
 				File.Delete(imagen);
 				if (!carpeta) Directory.Delete(Pokédex.DIR, true);
-			}
-		}
-
-		static void Fichas(Pkm chansey)
-		{
-			using (Form f = new Form { StartPosition = FormStartPosition.Manual, Location = new Point(0, 0), Size = new Size(400, 200) })
-			{
-				PPkm ficha = new PPkm { Pokémon = chansey, Location = new Point(10, 10) };
-				PPokémon fichaEnLínea = new PPokémon { Pokémon = chansey, Location = new Point(200, 10) };
-				f.Controls.Add(ficha);
-				f.Controls.Add(fichaEnLínea);
-				f.Show();
-				for (int i = 0; i < 10; i++) { Application.DoEvents(); Thread.Sleep(20); }
-				string[] textos = { "Suertudo", "Nv. 50", "Modesta", "Cura Natural", "31", "20", "31", "10", "31", "31" };
-				DibujadaEnPantalla(ficha, textos);
-				DibujadaEnPantalla(fichaEnLínea, textos);
 			}
 		}
 
