@@ -79,6 +79,7 @@ namespace PokéLAB
 					// Si no existe, crear la extensión
 					Base = Registry.ClassesRoot.CreateSubKey(ext);
 					Base.SetValue("", progId);
+					Base.Close();
 
 					// Crear el progId
 					Base = Registry.ClassesRoot.CreateSubKey(progId);

@@ -106,15 +106,16 @@ namespace PokéLAB.Tests
 			Assert.Equal("Mote113", System.Text.Encoding.Unicode.GetString(pkm.Datos, 0x48, 14));
 			Assert.Equal(new byte[] { 0xFF, 0xFF }, pkm.Datos.Skip(0x48 + 14).Take(2));
 			Assert.False(pkm.EsBrillante);
+			// Hembra en el bit 1 del byte 0x40, junto a la forma en los bits 3 a 7
+			Assert.Equal(0x02, pkm.Datos[0x40]);
+			Assert.Equal(0x0A, Miembro(487, 1, 0, 70, true).ExportarAPkm().Datos[0x40]);
 
 			POPokémon vuelta = new POPokémon();
 			vuelta.ImportarDePkm(pkm);
-			vuelta.SexoMacho = false;
 			Assert.Equal(Campos(p), Campos(vuelta));
 
 			POPokémon brillante = new POPokémon();
 			brillante.ImportarDePkm(Miembro(487, 1, 0, 70, true).ExportarAPkm());
-			brillante.SexoMacho = false;
 			Assert.Equal(Campos(Miembro(487, 1, 0, 70, true)), Campos(brillante));
 		}
 

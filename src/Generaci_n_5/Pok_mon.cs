@@ -242,10 +242,9 @@ namespace PokéLAB.Generación_5 {
         /// Color enumerado con el color de la Pokédex del Pokémon
         /// </summary>
         public EnumColores Color {
-            // Only the low four bits are the colour; the setter writes the whole byte and so
-            // clears the upper four bits.
+            // Only the low four bits are the colour; the setter keeps the upper four bits.
             get { return (EnumColores)(_Datos[OFFSET_COLOR] & 0x0F); }
-            set { _Datos[OFFSET_COLOR] = (byte) value; }
+            set { _Datos[OFFSET_COLOR] = (byte) ((_Datos[OFFSET_COLOR] & 0xF0) | ((byte) value & 0x0F)); }
         }
 
         /// <summary>

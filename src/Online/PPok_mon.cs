@@ -146,25 +146,27 @@ namespace PokéLAB.Online
         {
             try
             {
-                PokéLAB.Componentes.VSeleccionar f = new Componentes.VSeleccionar();
-                f.Size = new Size(260, 165);
-                f.Text = "Cambio de categoría";
-                f.Información = "Selecciona la categoría de destino:";
-                // The category list is fetched fresh each time the menu item is used, so it
-                // reflects the server's current categories.
-                PokéLAB.CategoríasPokémon.Categoría[] c = ServiciosPokéLAB.Servicios.CategoríasPokémon.ObtenerCategorías(ServiciosPokéLAB.Sesión.Usuario);
-                string[] s = new string[c.Length];
-                for (int i = 0; i < c.Length; i++)
-                    s[i] = c[i].Nombre;
-                f.ElementosDisponibles = s;
-                if (f.ShowDialog(this) != DialogResult.OK)
-                    return;
+                using (PokéLAB.Componentes.VSeleccionar f = new Componentes.VSeleccionar())
+                {
+                    f.Size = new Size(260, 165);
+                    f.Text = "Cambio de categoría";
+                    f.Información = "Selecciona la categoría de destino:";
+                    // The category list is fetched fresh each time the menu item is used, so it
+                    // reflects the server's current categories.
+                    PokéLAB.CategoríasPokémon.Categoría[] c = ServiciosPokéLAB.Servicios.CategoríasPokémon.ObtenerCategorías(ServiciosPokéLAB.Sesión.Usuario);
+                    string[] s = new string[c.Length];
+                    for (int i = 0; i < c.Length; i++)
+                        s[i] = c[i].Nombre;
+                    f.ElementosDisponibles = s;
+                    if (f.ShowDialog(this) != DialogResult.OK)
+                        return;
 
-                // The category name is sent as the dialog returned it; if nothing was selected the
-                // cast yields null.
-                ServiciosPokéLAB.Servicios.Pokémons.CambiarDeCategoría(ServiciosPokéLAB.Sesión.Usuario, ServiciosPokéLAB.Sesión.ID, ID, f.ElementoSeleccionado as string);
-                if (CambioDeCategoría != null)
-                    CambioDeCategoría(this, EventArgs.Empty);
+                    // The category name is sent as the dialog returned it; if nothing was selected the
+                    // cast yields null.
+                    ServiciosPokéLAB.Servicios.Pokémons.CambiarDeCategoría(ServiciosPokéLAB.Sesión.Usuario, ServiciosPokéLAB.Sesión.ID, ID, f.ElementoSeleccionado as string);
+                    if (CambioDeCategoría != null)
+                        CambioDeCategoría(this, EventArgs.Empty);
+                }
                 
             }
             catch (Exception x)

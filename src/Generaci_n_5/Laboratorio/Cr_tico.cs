@@ -208,12 +208,12 @@ namespace PokéLAB.Generación_5.Laboratorio
 
         /// <summary>
         /// Formats with two decimals by truncating, not rounding. For example, 0.0625 gives 6 and
-        /// 25, so "6.25%". The fraction is not zero-padded, so 0.0605 prints "6.5%".
+        /// 25, so "6.25%". The fraction is zero-padded, so 0.0605 prints "6.05%".
         /// </summary>
         public static string ProbabilidadToString(double probabilidad)
         {
             uint parteEntera = (uint)(100 * probabilidad);
-            return parteEntera.ToString() + "." + ((uint)(probabilidad * 10000) % 100).ToString() + "%";
+            return parteEntera.ToString() + "." + ((uint)(probabilidad * 10000) % 100).ToString("00") + "%";
         }
     }
 }

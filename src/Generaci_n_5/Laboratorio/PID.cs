@@ -237,6 +237,8 @@ namespace PokéLAB.Generación_5.Laboratorio {
 
         #region Métodos de generación
 
+        private static System.Random random = new System.Random();
+
         /// <summary>
         /// Busca cual sería una PID que se aproxime lo más posible a todos los parámetros de los que dispone.
         /// </summary>
@@ -254,9 +256,8 @@ namespace PokéLAB.Generación_5.Laboratorio {
         /// cumpla ni con uno de los valores indicados si no es posible conseguirlos, esto sucede por lo general con las formas raras de ciertos Pokémon ya que
         /// estas suelen equivaler a una determinada PID y además cargan con un sexo y habilidad concretos.</returns>
         public static uint GenerarPID(int sexo, byte probabilidadMacho, int habilidad, int brillante, int evoWurmple, ushort eoid, ushort eosid) {
-            // A Random built without a seed is seeded from the clock, so two calls within the same
-            // tick can start at the same point and return the same value.
-            System.Random random = new System.Random();
+            // One Random shared by every call, so calls within the same clock tick still start at
+            // different points.
             // Next() gives 0 to int.MaxValue. The shift drops the high bits, for example
             // 0x12345678 << 16 gives 0x56780000, and the second Next() is added on top, so the
             // start is an arbitrary point in the range.

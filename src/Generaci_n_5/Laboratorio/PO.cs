@@ -133,9 +133,9 @@ namespace PokéLAB.Generación_5.Laboratorio
                 p.Forma = System.Convert.ToByte(elementRaiz.GetAttribute("Forme"));
                 p.Felicidad = System.Convert.ToByte(elementRaiz.GetAttribute("Happiness"));
                 p.Nivel = System.Convert.ToByte(elementRaiz.GetAttribute("Lvl"));
-                // Any Gender value other than "1" loads as female, matching the "2" that Guardar
-                // writes.
-                p.SexoMacho = elementRaiz.GetAttribute("Gender") == "1";
+                // Only "2" loads as female; any other Gender value, such as a genderless "0",
+                // loads as male, the "1" that Guardar writes for a member that is not female.
+                p.SexoMacho = elementRaiz.GetAttribute("Gender") != "2";
 
                 // GetElementsByTagName searches the whole subtree, so each member needs four Move,
                 // six DV and six EV children, in that order.

@@ -52,6 +52,7 @@ namespace PokéLAB.Generación_5.Laboratorio
             p.Pokémon = this._Número;
             p.Habilidad = this._Habilidad;
             p.Forma = this._Forma;
+            p.Hembra = !this._SexoMacho;
             p.Mote = this._Mote;
             // If the Pkm rejects the level, experience is set to 0 instead.
             try
@@ -104,6 +105,7 @@ namespace PokéLAB.Generación_5.Laboratorio
             this._Número = p.Pokémon;
             this._Habilidad = p.Habilidad;
             this._Forma = p.Forma;
+            this._SexoMacho = !p.Hembra;
             this._Mote = p.Mote;
 
             // A level the Pkm cannot report falls back to 1.

@@ -216,6 +216,15 @@ namespace PokéLAB.Generación_5.Laboratorio
             set { _Datos[OFFSET_FORMA] = (byte)((_Datos[OFFSET_FORMA] & 0x07) | (value << 3)); }
         }
 
+        /// <summary>
+        /// Hembra (bit 1 del byte 0x40; el resto del byte se conserva)
+        /// </summary>
+        public bool Hembra
+        {
+            get { return (_Datos[OFFSET_FORMA] & 0x02) != 0; }
+            set { _Datos[OFFSET_FORMA] = (byte)(value ? _Datos[OFFSET_FORMA] | 0x02 : _Datos[OFFSET_FORMA] & ~0x02); }
+        }
+
         public EnumNaturalezas Naturaleza
         {
             get { return (EnumNaturalezas)_Datos[OFFSET_NATURALEZA]; }

@@ -23,7 +23,10 @@ namespace PokéLAB.Generación_5.Laboratorio
             // Only the two accepted sizes are read; the buffer is always 512 KiB, so a 256 KiB
             // file leaves the upper half zeroed and GuardarEnFichero writes all 512 KiB back.
             if (fs.Length != TAMAÑO_BLOQUE_256 && fs.Length != TAMAÑO_BLOQUE_512)
+            {
+                fs.Close();
                 throw new SAVException("Tamaño de bloque constructor del fichero sav nulo o incorrecto");
+            }
             // The fixed-size buffer is only assigned to _Datos after the size check, so a rejected
             // file leaves the previous data untouched.
             fs.Read(datos, 0, (int)fs.Length); _Datos = datos;
