@@ -161,8 +161,8 @@ namespace PokéLAB.Online
                     if (f.ShowDialog(this) != DialogResult.OK)
                         return;
 
-                    // The category name is sent as the dialog returned it; if nothing was selected the
-                    // cast yields null.
+                    // The category name is sent as the dialog returned it; if nothing was selected
+                    // the cast yields null.
                     ServiciosPokéLAB.Servicios.Pokémons.CambiarDeCategoría(ServiciosPokéLAB.Sesión.Usuario, ServiciosPokéLAB.Sesión.ID, ID, f.ElementoSeleccionado as string);
                     if (CambioDeCategoría != null)
                         CambioDeCategoría(this, EventArgs.Empty);

@@ -134,7 +134,7 @@ namespace PokéLAB.Generación_5.Laboratorio
                 p.Felicidad = System.Convert.ToByte(elementRaiz.GetAttribute("Happiness"));
                 p.Nivel = System.Convert.ToByte(elementRaiz.GetAttribute("Lvl"));
                 // Only "2" loads as female; any other Gender value, such as a genderless "0",
-                // loads as male, the "1" that Guardar writes for a member that is not female.
+                // loads as not female, and Guardar writes it back as "1".
                 p.SexoMacho = elementRaiz.GetAttribute("Gender") != "2";
 
                 // GetElementsByTagName searches the whole subtree, so each member needs four Move,
