@@ -76,7 +76,7 @@ namespace PokéLAB
 		/// <summary>
 		/// All three defaults equal MáximoTamañoPágina (30).
 		/// </summary>
-		public int TamañoPáginaUsuarios = 30;
+		public int TamañoPáginaUsuarios = MáximoTamañoPágina;
 		public int TamañoPáginaMensajes = 30;
 		public int TamañoPáginaCajaPokémon = 30;
 

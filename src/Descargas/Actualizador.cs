@@ -32,7 +32,7 @@ namespace PokéLAB.Descargas
             {
                 // The cached version is replaced only when the service call returns; if it throws,
                 // the previous value stays in place.
-                _ÚltimaVersión = PokéLAB.Online.ServiciosPokéLAB.Servicios.Actualizaciones.ObtenerÚltimaVersión(2);
+                _ÚltimaVersión = PokéLAB.Online.ServiciosPokéLAB.Servicios.Actualizaciones.ObtenerÚltimaVersión(PropiedadesAplicación.Versión);
             }
             catch (Exception ex)
             {
@@ -51,7 +51,7 @@ namespace PokéLAB.Descargas
                 ConsultarÚltimaVersiónDisponible();
 
             // Se devuelve el resultado de la comparación.
-            return _ÚltimaVersión.ID > 2;
+            return _ÚltimaVersión.ID > PropiedadesAplicación.Versión;
         }
     }
 

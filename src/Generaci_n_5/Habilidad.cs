@@ -37,7 +37,7 @@ namespace PokéLAB.Generación_5 {
         }
 
         private byte _Número;
-        private string[] _Nombres = new string[2];
+        private string[] _Nombres = new string[PropiedadesAplicación.NumIdiomas];
 
         /// <summary>
         /// Número de la habilidad

@@ -42,7 +42,7 @@ namespace PokéLAB.Generación_5 {
     /// </summary>
     public class Movimiento {
         private uint _Número;
-        private string[] _Nombres = new string[2];
+        private string[] _Nombres = new string[PropiedadesAplicación.NumIdiomas];
         private EnumTipos _Tipo;
         private EnumBase _Base;
         private byte _Potencia;

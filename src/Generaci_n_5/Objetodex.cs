@@ -42,7 +42,7 @@ namespace PokéLAB.Generación_5 {
     /// </summary>
     public class Objeto {
         private uint _Número;
-        private string[] _Nombres = new string[2];
+        private string[] _Nombres = new string[PropiedadesAplicación.NumIdiomas];
         private uint _Precio;
 
         /// <summary>

@@ -74,7 +74,7 @@ namespace PokéLAB.Generación_5 {
                 tmpPrimerasFormas.Add(p.Número, BitConverter.ToUInt16(bloque, OFFSET_PRIMERA_FORMA));
                 p.Especies[0] = campos[3];
                 p.Especies[1] = campos[4];
-                for (byte I = 0; I < 2; I++) {
+                for (byte I = 0; I < PropiedadesAplicación.NumIdiomas; I++) {
                     p.Descripciones2[I][(byte)EnumVersionesV.BLANCO] = campos[5 + I];
                     p.Descripciones2[I][(byte)EnumVersionesV.NEGRO] = campos[7 + I];
                 }

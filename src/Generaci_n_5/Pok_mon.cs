@@ -134,7 +134,7 @@ namespace PokéLAB.Generación_5 {
         }
 
         protected string _Nombre = "";
-        protected string[] _Especies = new string[2];
+        protected string[] _Especies = new string[PropiedadesAplicación.NumIdiomas];
 
         /// <summary>
         /// Número de pasos que lleva el Pokémon como huevo
@@ -158,7 +158,7 @@ namespace PokéLAB.Generación_5 {
         public EnumGruposHuevo[] GruposHuevo {
             get {
                 // Returns a fresh array, so writing to it does not change the record.
-                EnumGruposHuevo[] enumGruposHuevo = new EnumGruposHuevo[2];
+                EnumGruposHuevo[] enumGruposHuevo = new EnumGruposHuevo[TAMAÑO_BLOQUE_GRUPOS_HUEVO];
                 enumGruposHuevo[0] = (EnumGruposHuevo)_Datos[OFFSET_GRUPOS_HUEVO];
                 enumGruposHuevo[1] = (EnumGruposHuevo)_Datos[OFFSET_GRUPOS_HUEVO + 1]; 
                 return enumGruposHuevo;
@@ -178,7 +178,7 @@ namespace PokéLAB.Generación_5 {
         /// </summary>
         public byte[] Stats {
             get {
-                byte[] s = new byte[6];
+                byte[] s = new byte[TAMAÑO_BLOQUE_STATS];
                 // Copy, not a view: edits to the returned array are lost unless assigned back
                 // through the setter.
                 Array.Copy(_Datos, OFFSET_STATS, s, 0, TAMAÑO_BLOQUE_STATS);
@@ -277,7 +277,7 @@ namespace PokéLAB.Generación_5 {
                 // and the rest are 0.
                 uint dat = (uint)_Datos[OFFSET_EV] + (uint)(_Datos[OFFSET_EV + 1] << 8);
 
-                for (byte I = 0; I < 6; I++) {
+                for (byte I = 0; I < Generación_5.Stats.NUM_STATS; I++) {
                     // Each effort value is 2 bits, so it ranges from 0 to 3.
                     ev[I] = (byte)(dat & 0x03);
                     dat >>= 2;
@@ -292,8 +292,8 @@ namespace PokéLAB.Generación_5 {
         /// </summary>
         public byte[] Habilidades {
             get {
-                byte[] h = new byte[3];
-                for (byte I = 0; I < 3; I++) {
+                byte[] h = new byte[MÁX_HABILIDADES];
+                for (byte I = 0; I < MÁX_HABILIDADES; I++) {
                     h[I] = _Datos[OFFSET_HABILIDADES + I];
                 }
                 return h;
@@ -498,7 +498,7 @@ namespace PokéLAB.Generación_5 {
             _Formas = new string[this.NúmeroDeFormas];
             for (byte I = 0; I < this.NúmeroDeFormas; I++) this.Formas[I] = "";
 
-            _Descripciones = new string[2][];
+            _Descripciones = new string[PropiedadesAplicación.NumIdiomas][];
             _Descripciones[0] = new string[Enum.GetValues(typeof(EnumVersionesV)).Length];
             _Descripciones[1] = new string[Enum.GetValues(typeof(EnumVersionesV)).Length];
 

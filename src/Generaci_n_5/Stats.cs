@@ -143,7 +143,7 @@ namespace PokéLAB.Generación_5 {
         /// <param name="pokémon">Número del pokémon</param>
         /// <returns>Array con los stats en el orden estandarizado</returns>
         public static uint[] MáxStats(uint pokémon) {
-            return MáxStats(pokémon, 100);
+            return MáxStats(pokémon, Experiencia.MAXNIVEL);
         }
 
 
@@ -189,7 +189,7 @@ namespace PokéLAB.Generación_5 {
         /// <param name="pokémon">Número del pokémon</param>
         /// <returns>Array con los stats en el orden estandarizado</returns>
         public static uint[] MínStats(uint pokémon) {
-            return MínStats(pokémon, 100);
+            return MínStats(pokémon, Experiencia.MAXNIVEL);
         }
 
         /// <summary>

@@ -10,7 +10,7 @@ namespace PokéLAB.Generación_5
     /// </summary>
     public class TipoPokémon
     {
-        private static string[][] _Nombres = new string[2][];
+        private static string[][] _Nombres = new string[PropiedadesAplicación.NumIdiomas][];
 
         private EnumTipos _Tipo;
 

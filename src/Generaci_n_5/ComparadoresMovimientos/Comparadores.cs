@@ -91,33 +91,33 @@ namespace PokéLAB.Generación_5.ComparadoresPokémon {
             // EV index order is 0 PS, 1 Ataque, 2 Defensa, 3 Velocidad, 4 AtaqueEspecial, 5
             // DefensaEspecial. Velocidad sits before the special stats, and the other EV comparers
             // rely on this layout.
-            return x.EV[0].CompareTo(y.EV[0]);
+            return x.EV[Stats.PS].CompareTo(y.EV[Stats.PS]);
         }
     }
     public class ComparadorEVAtaque : IComparer<Pokémon> {
         public int Compare(Pokémon x, Pokémon y) {
-            return x.EV[1].CompareTo(y.EV[1]);
+            return x.EV[Stats.ATAQUE].CompareTo(y.EV[Stats.ATAQUE]);
         }
     }
     public class ComparadorEVDefensa : IComparer<Pokémon> {
         public int Compare(Pokémon x, Pokémon y) {
-            return x.EV[2].CompareTo(y.EV[2]);
+            return x.EV[Stats.DEFENSA].CompareTo(y.EV[Stats.DEFENSA]);
         }
     }
     public class ComparadorEVVelocidad : IComparer<Pokémon> {
         public int Compare(Pokémon x, Pokémon y) {
             // Index 3 is Velocidad, not a special stat, following the shared EV order.
-            return x.EV[3].CompareTo(y.EV[3]);
+            return x.EV[Stats.VELOCIDAD].CompareTo(y.EV[Stats.VELOCIDAD]);
         }
     }
     public class ComparadorEVAtaqueEspecial : IComparer<Pokémon> {
         public int Compare(Pokémon x, Pokémon y) {
-            return x.EV[4].CompareTo(y.EV[4]);
+            return x.EV[Stats.ATAQUE_ESPECIAL].CompareTo(y.EV[Stats.ATAQUE_ESPECIAL]);
         }
     }
     public class ComparadorEVDefensaEspecial : IComparer<Pokémon> {
         public int Compare(Pokémon x, Pokémon y) {
-            return x.EV[5].CompareTo(y.EV[5]);
+            return x.EV[Stats.DEFENSA_ESPECIAL].CompareTo(y.EV[Stats.DEFENSA_ESPECIAL]);
         }
     }
     public class ComparadorSumaEV : IComparer<Pokémon> {
@@ -138,33 +138,33 @@ namespace PokéLAB.Generación_5.ComparadoresPokémon {
     public class ComparadorStatPS : IComparer<Pokémon> {
         public int Compare(Pokémon x, Pokémon y) {
             // Stats use the same index order as EV, with 0 as PS and 3 as Velocidad.
-            return x.Stats[0].CompareTo(y.Stats[0]);
+            return x.Stats[Stats.PS].CompareTo(y.Stats[Stats.PS]);
         }
     }
     public class ComparadorStatAtaque : IComparer<Pokémon> {
         public int Compare(Pokémon x, Pokémon y) {
-            return x.Stats[1].CompareTo(y.Stats[1]);
+            return x.Stats[Stats.ATAQUE].CompareTo(y.Stats[Stats.ATAQUE]);
         }
     }
     public class ComparadorStatDefensa : IComparer<Pokémon> {
         public int Compare(Pokémon x, Pokémon y) {
-            return x.Stats[2].CompareTo(y.Stats[2]);
+            return x.Stats[Stats.DEFENSA].CompareTo(y.Stats[Stats.DEFENSA]);
         }
     }
     public class ComparadorStatVelocidad : IComparer<Pokémon> {
         public int Compare(Pokémon x, Pokémon y) {
             // Index 3 is Velocidad, matching the EV layout.
-            return x.Stats[3].CompareTo(y.Stats[3]);
+            return x.Stats[Stats.VELOCIDAD].CompareTo(y.Stats[Stats.VELOCIDAD]);
         }
     }
     public class ComparadorStatAtaqueEspecial : IComparer<Pokémon> {
         public int Compare(Pokémon x, Pokémon y) {
-            return x.Stats[4].CompareTo(y.Stats[4]);
+            return x.Stats[Stats.ATAQUE_ESPECIAL].CompareTo(y.Stats[Stats.ATAQUE_ESPECIAL]);
         }
     }
     public class ComparadorStatDefensaEspecial : IComparer<Pokémon> {
         public int Compare(Pokémon x, Pokémon y) {
-            return x.Stats[5].CompareTo(y.Stats[5]);
+            return x.Stats[Stats.DEFENSA_ESPECIAL].CompareTo(y.Stats[Stats.DEFENSA_ESPECIAL]);
         }
     }
     public class ComparadorSumaStats : IComparer<Pokémon> {

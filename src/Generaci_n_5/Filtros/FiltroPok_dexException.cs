@@ -6,9 +6,6 @@ namespace PokéLAB.Generación_5.Filtros
     {
         public const string MENSAJE_ERROR = "Error en los parámetros del filtro";
 
-        /// <summary>
-        /// Repeats MENSAJE_ERROR's text; keep the two in sync.
-        /// </summary>
-        public FiltroPokédexException() : base("Error en los parámetros del filtro") { }
+        public FiltroPokédexException() : base(MENSAJE_ERROR) { }
     }
 }

@@ -15,7 +15,7 @@ namespace PokéLAB.Generación_5.Filtros
         {
             Pokémon pokémon = (Pokémon)o;
 
-            for (byte i = 0; i < 6; i++)
+            for (byte i = 0; i < Stats.NUM_STATS; i++)
                 if (pokémon.Stats[i] < stats[i])
                     return false;
 

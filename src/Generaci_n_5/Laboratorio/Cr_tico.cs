@@ -194,9 +194,9 @@ namespace PokéLAB.Generación_5.Laboratorio
         {
             if (aumento < Crítico.MAXAUMENTOS)
                 return 1d / Crítico.AUMENTOS[aumento];
-            else if (aumento == 5)
+            else if (aumento == Crítico.MAXAUMENTOS)
                 return 1d / Crítico.AUMENTOS[Crítico.MAXAUMENTOS - 1];
-            else if (aumento >= 6) // 100%
+            else if (aumento >= Crítico.AUMENTO_CRÍTICO_100) // 100%
                 return 1;
             return 0;
         }

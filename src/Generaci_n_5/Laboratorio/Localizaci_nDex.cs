@@ -64,7 +64,7 @@ namespace PokéLAB.Generación_5.Laboratorio
             set { _ID = value; }
         }
 
-        private string[] _Nombres = new String[2];
+        private string[] _Nombres = new string[PropiedadesAplicación.NumIdiomas];
         public string Nombre
         {
             // The configured language value is cast to an index into the two-name array, so it

@@ -214,7 +214,7 @@ namespace PokéLAB.Generación_5.Laboratorio {
             switch (brillante) {
                 case 0:
                     return !EsBrillante(pid, EOID, EOSID);
-                case 1:
+                case BRILLANTE:
                     return EsBrillante(pid, EOID, EOSID);
                 default:
                     return true;

@@ -15,9 +15,9 @@ namespace PokéLAB.Generación_5.Laboratorio
         private EnumNaturalezas _Naturaleza;
         private string _Mote = "";
         private bool _SexoMacho = true;
-        private uint[] _Movimientos = new uint[4] { 0, 0, 0, 0 };
-        private byte[] _IVs = new byte[6];
-        private byte[] _EVs = new byte[6];
+        private uint[] _Movimientos = new uint[Pkm.NÚMERO_MOVIMIENTOS];
+        private byte[] _IVs = new byte[Stats.NUM_STATS];
+        private byte[] _EVs = new byte[Stats.NUM_STATS];
 
         public uint Número { set { _Número = value; } get { return _Número; } }
         public byte Forma { set { _Forma = value; } get { return _Forma; } }

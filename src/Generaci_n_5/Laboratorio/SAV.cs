@@ -61,10 +61,10 @@ namespace PokéLAB.Generación_5.Laboratorio
                 Pkm[] pokémons = new Pkm[NCAJAS * NPOKÉMON_CAJA];
                 for (int i = 0; i < pokémons.Length; i++)
                 {
-                    byte[] tmpDatos = new byte[136];
+                    byte[] tmpDatos = new byte[Pkm.TAMAÑO_BLOQUE];
                     // Each box is followed by 16 extra bytes, so slot i starts at 0x400 + i*136 +
                     // (i/30)*16; for example slot 30 starts at 0x400 + 4080 + 16 = 0x13F0.
-                    Array.Copy(_Datos, 0x400 + (i * 136) + ((i / 30) * 16), tmpDatos, 0, 136);
+                    Array.Copy(_Datos, (int)OFFSET_CAJA + (i * Pkm.TAMAÑO_BLOQUE) + ((i / NPOKÉMON_CAJA) * 16), tmpDatos, 0, Pkm.TAMAÑO_BLOQUE);
                     pokémons[i] = new Pkm(tmpDatos);
                     // A slot whose PID is zero is treated as empty and left encrypted.
                     if (pokémons[i].PID > 0)
@@ -178,7 +178,7 @@ namespace PokéLAB.Generación_5.Laboratorio
             ushort key = 0;
             // Only bytes 0x08 to 0x87 are XORed; the first eight bytes, which hold the PID and
             // checksum, stay readable because they seed the key stream.
-            for (int i = 0x08; i < 0x88; i += 2)
+            for (int i = Pkm.OFFSET_BLOQUE_A; i < Pkm.TAMAÑO_BLOQUE; i += 2)
             {
                 key = (ushort)(rng.Next() >> 16);
                 upper = (byte)(key >> 8);
@@ -207,7 +207,7 @@ namespace PokéLAB.Generación_5.Laboratorio
             PRNG rng = new PRNG(pkm.Checksum);
             byte upper = 0, lower = 0;
             ushort key = 0;
-            for (int i = 0x08; i < 0x88; i += 2)
+            for (int i = Pkm.OFFSET_BLOQUE_A; i < Pkm.TAMAÑO_BLOQUE; i += 2)
             {
                 key = (ushort)(rng.Next() >> 16);       // La desplazaos para almacenarla en una variable de tipo 
                 upper = (byte)(key >> 8);               // ushort porque el método Next() de PRNG, puede devolver 
