@@ -25,7 +25,7 @@ namespace PokéLAB.Generación_5 {
         /// <summary>
         /// Devuelve la evolución en la posición indicada
         /// </summary>
-        public Evolución get(int index) {
+        public Evolución Get(int index) {
             if (index >= NÚMERO_EVOLUCIONES || index < 0)
                 throw new Exception("El índice " + index.ToString() + " se sale del rango para el número de evoluciones");
 

@@ -50,7 +50,7 @@ namespace PokéLAB.Generación_5
         /// <returns>Un entero positivo correspondiente a la experiencia.</returns>
         public static uint ExperienciaAdquirida(byte nivel, EnumCrecimientos crecimiento)
         {
-            double largoTransitorio;
+            double corrección;
 
             switch (crecimiento)
             {
@@ -69,17 +69,17 @@ namespace PokéLAB.Generación_5
                         switch(nivel % 3)
                         {
                             case 0:
-                                largoTransitorio = 0; break;
+                                corrección = 0; break;
                             case 1:
-                                largoTransitorio = 0.008; break;
+                                corrección = 0.008; break;
                             default:
-                                largoTransitorio = 0.014; break;
+                                corrección = 0.014; break;
                         }
 
                         // The small correction depends on the level modulo 3. For example, at
                         // level 70 (70 % 3 = 1) it gives 343000 * (1.274 - 23 / 50.0 - 0.008) =
                         // 276458.
-                        return (uint) Math.Max(nivel * nivel * nivel * (1.274 - nivel / 3 / 50.0 - largoTransitorio), 0);
+                        return (uint) Math.Max(nivel * nivel * nivel * (1.274 - nivel / 3 / 50.0 - corrección), 0);
                     }
 
                     else
@@ -171,12 +171,12 @@ namespace PokéLAB.Generación_5
 
             // participantes of 0 divides by zero, and in double this gives Infinity rather than
             // throwing.
-            double _e = b * e * l / (5 * p);
+            double experienciaBase = b * e * l / (5 * p);
             // Level scaling: an equal-level foe (l = s = 50) gives (110/110)^2.5 = 1; lower user
             // levels give more.
-            double _c = Math.Pow(2 * l + 10, 2.5) / Math.Pow(l + s + 10, 2.5);
+            double factorNivel = Math.Pow(2 * l + 10, 2.5) / Math.Pow(l + s + 10, 2.5);
 
-            return (int)((_e * _c + 1) * d * y * c);
+            return (int)((experienciaBase * factorNivel + 1) * d * y * c);
         }
 
         /// <summary>

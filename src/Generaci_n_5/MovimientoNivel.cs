@@ -30,9 +30,9 @@ namespace PokéLAB.Generación_5 {
             set { _Movimiento = value.Número; }
         }
 
-        public MovimientoNivel(byte n, uint m) {
-            _Nivel = n;
-            _Movimiento = m;
+        public MovimientoNivel(byte nivel, uint movimiento) {
+            _Nivel = nivel;
+            _Movimiento = movimiento;
         }
         public override string ToString() {
             return this.Nivel.ToString() + " => " + this.Movimiento.Nombre;

@@ -75,8 +75,8 @@ namespace PokéLAB.Generación_5 {
                 p.Especies[0] = campos[3];
                 p.Especies[1] = campos[4];
                 for (byte I = 0; I < PropiedadesAplicación.NumIdiomas; I++) {
-                    p.Descripciones2[I][(byte)EnumVersionesV.BLANCO] = campos[5 + I];
-                    p.Descripciones2[I][(byte)EnumVersionesV.NEGRO] = campos[7 + I];
+                    p.DescripcionesPorIdioma[I][(byte)EnumVersionesV.BLANCO] = campos[5 + I];
+                    p.DescripcionesPorIdioma[I][(byte)EnumVersionesV.NEGRO] = campos[7 + I];
                 }
 
                 byte[] bloqueEvoluciones = new byte[Evoluciones.TAMAÑO_BLOQUE];

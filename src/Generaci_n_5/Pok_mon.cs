@@ -158,10 +158,10 @@ namespace PokéLAB.Generación_5 {
         public EnumGruposHuevo[] GruposHuevo {
             get {
                 // Returns a fresh array, so writing to it does not change the record.
-                EnumGruposHuevo[] enumGruposHuevo = new EnumGruposHuevo[TAMAÑO_BLOQUE_GRUPOS_HUEVO];
-                enumGruposHuevo[0] = (EnumGruposHuevo)_Datos[OFFSET_GRUPOS_HUEVO];
-                enumGruposHuevo[1] = (EnumGruposHuevo)_Datos[OFFSET_GRUPOS_HUEVO + 1]; 
-                return enumGruposHuevo;
+                EnumGruposHuevo[] grupos = new EnumGruposHuevo[TAMAÑO_BLOQUE_GRUPOS_HUEVO];
+                grupos[0] = (EnumGruposHuevo)_Datos[OFFSET_GRUPOS_HUEVO];
+                grupos[1] = (EnumGruposHuevo)_Datos[OFFSET_GRUPOS_HUEVO + 1]; 
+                return grupos;
             }
         }
     
@@ -214,11 +214,11 @@ namespace PokéLAB.Generación_5 {
         /// </summary>
         public uint[] Objetos {
             get {
-                uint[] obj = new uint[3];
+                uint[] objetos = new uint[3];
                 for (byte I = 0; I < 3; I++) {
-                    obj[I] = _Datos[OFFSET_OBJETOS + 2 * I] + (uint)(_Datos[OFFSET_OBJETOS + 2 * I + 1] << 8);
+                    objetos[I] = _Datos[OFFSET_OBJETOS + 2 * I] + (uint)(_Datos[OFFSET_OBJETOS + 2 * I + 1] << 8);
                 }
-                return obj;
+                return objetos;
             }
         }
 
@@ -318,7 +318,7 @@ namespace PokéLAB.Generación_5 {
             }
         }
 
-        public string[][] Descripciones2 {
+        public string[][] DescripcionesPorIdioma {
             get { return _Descripciones; }
             set {
                 // The length is checked against the version count, while the constructor builds
@@ -389,14 +389,13 @@ namespace PokéLAB.Generación_5 {
         /// </summary>
         public Image ImagenMiniatura {
             get {
-                string ext = "";
-                ext = this.Número.ToString() + EXTENSIÓN_ANIMADA;
+                string archivo = this.Número.ToString() + EXTENSIÓN_ANIMADA;
 
                 Image imagen;
                 try {
                     // The file is read fully into memory first, so the image file is not held open
                     // after loading.
-                    imagen = Image.FromStream(new MemoryStream(File.ReadAllBytes(Pokédex.DIR + "miniaturas/" + ext)));
+                    imagen = Image.FromStream(new MemoryStream(File.ReadAllBytes(Pokédex.DIR + "miniaturas/" + archivo)));
                 }
                 catch {
                     imagen = null;
@@ -412,11 +411,11 @@ namespace PokéLAB.Generación_5 {
             get {
                 // The frontal image follows the animation setting, while the thumbnail always uses
                 // the animated extension and the footprint always the static one.
-                string ext = this.Número.ToString() + GetExtensiónImágenes();
+                string archivo = this.Número.ToString() + GetExtensiónImágenes();
 
                 Image imagen;
                 try {
-                    imagen = Image.FromStream(new MemoryStream(File.ReadAllBytes(Pokédex.DIR + "frente/" + ext)));
+                    imagen = Image.FromStream(new MemoryStream(File.ReadAllBytes(Pokédex.DIR + "frente/" + archivo)));
                 }
                 catch {
                     imagen = null;
@@ -432,11 +431,11 @@ namespace PokéLAB.Generación_5 {
             get {
                 // Shiny files share the number, with " S" added before the extension, e.g. "25
                 // S.png".
-                string ext = this.Número.ToString() + " S" + GetExtensiónImágenes();
+                string archivo = this.Número.ToString() + " S" + GetExtensiónImágenes();
 
                 Image imagen;
                 try {
-                    imagen = Image.FromStream(new MemoryStream(File.ReadAllBytes(Pokédex.DIR + "frente/" + ext)));
+                    imagen = Image.FromStream(new MemoryStream(File.ReadAllBytes(Pokédex.DIR + "frente/" + archivo)));
                 }
                 catch {
                     imagen = null;
@@ -450,12 +449,11 @@ namespace PokéLAB.Generación_5 {
         /// </summary>
         public Image ImagenHuella {
             get {
-                string ext = "";
-                ext = this.Número.ToString() + EXTENSIÓN_ESTÁTICA;
+                string archivo = this.Número.ToString() + EXTENSIÓN_ESTÁTICA;
 
                 Image imagen;
                 try {
-                    imagen = Image.FromStream(new MemoryStream(File.ReadAllBytes(Pokédex.DIR + "huellas/" + ext)));
+                    imagen = Image.FromStream(new MemoryStream(File.ReadAllBytes(Pokédex.DIR + "huellas/" + archivo)));
                 }
                 catch {
                     imagen = null;

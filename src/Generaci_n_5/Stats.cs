@@ -111,12 +111,12 @@ namespace PokéLAB.Generación_5 {
         /// <returns>Array con los stats en el orden estandarizado</returns>
         public static uint[] MáxStats(uint pokémon, byte nivel, EnumNaturalezas naturaleza) {
             byte[] stats = Pokédex.Get(pokémon).Stats;
-            uint[] _Stats = new uint[NUM_STATS];
+            uint[] statsFinales = new uint[NUM_STATS];
 
             for (int i = 0; i < NUM_STATS; i++) {
-                _Stats[i] = StatFinal((EnumStatsPokémon)i, stats[i], MÁX_IV, MÁX_EV, nivel, MultiplicadorStatPornaturaleza((EnumStatsPokémon)i, naturaleza));
+                statsFinales[i] = StatFinal((EnumStatsPokémon)i, stats[i], MÁX_IV, MÁX_EV, nivel, MultiplicadorStatPornaturaleza((EnumStatsPokémon)i, naturaleza));
             }
-            return _Stats;
+            return statsFinales;
         }
 
         /// <summary>
@@ -127,14 +127,14 @@ namespace PokéLAB.Generación_5 {
         /// <returns>Array con los stats en el orden estandarizado</returns>
         public static uint[] MáxStats(uint pokémon, byte nivel) {
             byte[] stats = Pokédex.Get(pokémon).Stats;
-            uint[] _Stats = new uint[NUM_STATS];
+            uint[] statsFinales = new uint[NUM_STATS];
 
             for (int i = 0; i < NUM_STATS; i++) {
                 // This overload applies the 1.1 boost to every stat, HP included, although
                 // StatFinal ignores the multiplier for HP.
-                _Stats[i] = StatFinal((EnumStatsPokémon)i, stats[i], MÁX_IV, MÁX_EV, nivel, NATURALEZA_AUMENTA_STAT);
+                statsFinales[i] = StatFinal((EnumStatsPokémon)i, stats[i], MÁX_IV, MÁX_EV, nivel, NATURALEZA_AUMENTA_STAT);
             }
-            return _Stats;
+            return statsFinales;
         }
 
         /// <summary>
@@ -157,12 +157,12 @@ namespace PokéLAB.Generación_5 {
         /// <returns>Array con los stats en el orden estandarizado</returns>
         public static uint[] MínStats(uint pokémon, byte nivel, EnumNaturalezas naturaleza) {
             byte[] stats = Pokédex.Get(pokémon).Stats;
-            uint[] _Stats = new uint[NUM_STATS];
+            uint[] statsFinales = new uint[NUM_STATS];
 
             for (int i = 0; i < NUM_STATS; i++) {
-                _Stats[i] = StatFinal((EnumStatsPokémon)i, stats[i], MÍN_IV, MÍN_EV, nivel, MultiplicadorStatPornaturaleza((EnumStatsPokémon)i, naturaleza));
+                statsFinales[i] = StatFinal((EnumStatsPokémon)i, stats[i], MÍN_IV, MÍN_EV, nivel, MultiplicadorStatPornaturaleza((EnumStatsPokémon)i, naturaleza));
             }
-            return _Stats;
+            return statsFinales;
         }
 
         /// <summary>
@@ -173,14 +173,14 @@ namespace PokéLAB.Generación_5 {
         /// <returns>Array con los stats en el orden estandarizado</returns>
         public static uint[] MínStats(uint pokémon, byte nivel) {
             byte[] stats = Pokédex.Get(pokémon).Stats;
-            uint[] _Stats = new uint[NUM_STATS];
+            uint[] statsFinales = new uint[NUM_STATS];
 
             for (int i = 0; i < NUM_STATS; i++) {
                 // Likewise applies 0.9 to every non-HP stat, giving a lower bound under any
                 // nature.
-                _Stats[i] = StatFinal((EnumStatsPokémon)i, stats[i], MÍN_IV, MÍN_EV, nivel, NATURALEZA_DISMINUYE_STAT);
+                statsFinales[i] = StatFinal((EnumStatsPokémon)i, stats[i], MÍN_IV, MÍN_EV, nivel, NATURALEZA_DISMINUYE_STAT);
             }
-            return _Stats;
+            return statsFinales;
         }
 
         /// <summary>

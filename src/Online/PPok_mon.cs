@@ -153,11 +153,11 @@ namespace PokéLAB.Online
                     f.Información = "Selecciona la categoría de destino:";
                     // The category list is fetched fresh each time the menu item is used, so it
                     // reflects the server's current categories.
-                    PokéLAB.CategoríasPokémon.Categoría[] c = ServiciosPokéLAB.Servicios.CategoríasPokémon.ObtenerCategorías(ServiciosPokéLAB.Sesión.Usuario);
-                    string[] s = new string[c.Length];
-                    for (int i = 0; i < c.Length; i++)
-                        s[i] = c[i].Nombre;
-                    f.ElementosDisponibles = s;
+                    PokéLAB.CategoríasPokémon.Categoría[] categorías = ServiciosPokéLAB.Servicios.CategoríasPokémon.ObtenerCategorías(ServiciosPokéLAB.Sesión.Usuario);
+                    string[] nombres = new string[categorías.Length];
+                    for (int i = 0; i < categorías.Length; i++)
+                        nombres[i] = categorías[i].Nombre;
+                    f.ElementosDisponibles = nombres;
                     if (f.ShowDialog(this) != DialogResult.OK)
                         return;
 

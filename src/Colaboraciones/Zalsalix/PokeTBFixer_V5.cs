@@ -20,11 +20,10 @@ namespace PokéLAB.Colaboraciones.Zalsalix
         {
             // Every record is handled as exactly 136 bytes, so pkm.Datos must hold at least that
             // many.
-            int length = 136;
             byte[] data = pkm.Datos;
 
             // Padding digit used to widen the binary text of byte 0x40 to eight characters.
-            string RHSBOF_Bit = "0";
+            string dígitoRelleno = "0";
 
             // Leemos Info Generacion-5
             // ========================
@@ -32,58 +31,57 @@ namespace PokéLAB.Colaboraciones.Zalsalix
             // Leemos y modificamos recordatorios contra el Resellado.
             // =========================================================
 
-            byte GenesectByte = data[0x40];
             // Convert.ToString with base 2 drops leading zeros. For example 0x05 gives "101", not
             // "00000101".
-            string GenesectByteBin = Convert.ToString(GenesectByte, 2);
+            string byteFormaBinario = Convert.ToString(data[Pkm.OFFSET_FORMA], 2);
 
             // Each branch pads with the missing zeros so the text is always eight characters long.
             // For example "101" becomes "00000101". A value of 0 still gives "0", so the text is
             // never empty.
-            if (GenesectByteBin.Length == 1)
+            if (byteFormaBinario.Length == 1)
             {
-                GenesectByteBin = RHSBOF_Bit + RHSBOF_Bit + RHSBOF_Bit + RHSBOF_Bit + RHSBOF_Bit + RHSBOF_Bit + RHSBOF_Bit + GenesectByteBin;
+                byteFormaBinario = dígitoRelleno + dígitoRelleno + dígitoRelleno + dígitoRelleno + dígitoRelleno + dígitoRelleno + dígitoRelleno + byteFormaBinario;
             }
 
-            else if (GenesectByteBin.Length == 2)
+            else if (byteFormaBinario.Length == 2)
             {
-                GenesectByteBin = RHSBOF_Bit + RHSBOF_Bit + RHSBOF_Bit + RHSBOF_Bit + RHSBOF_Bit + RHSBOF_Bit + GenesectByteBin;
+                byteFormaBinario = dígitoRelleno + dígitoRelleno + dígitoRelleno + dígitoRelleno + dígitoRelleno + dígitoRelleno + byteFormaBinario;
             }
 
-            else if (GenesectByteBin.Length == 3)
+            else if (byteFormaBinario.Length == 3)
             {
-                GenesectByteBin = RHSBOF_Bit + RHSBOF_Bit + RHSBOF_Bit + RHSBOF_Bit + RHSBOF_Bit + GenesectByteBin;
+                byteFormaBinario = dígitoRelleno + dígitoRelleno + dígitoRelleno + dígitoRelleno + dígitoRelleno + byteFormaBinario;
             }
 
-            else if (GenesectByteBin.Length == 4)
+            else if (byteFormaBinario.Length == 4)
             {
-                GenesectByteBin = RHSBOF_Bit + RHSBOF_Bit + RHSBOF_Bit + RHSBOF_Bit + GenesectByteBin;
+                byteFormaBinario = dígitoRelleno + dígitoRelleno + dígitoRelleno + dígitoRelleno + byteFormaBinario;
             }
 
-            else if (GenesectByteBin.Length == 5)
+            else if (byteFormaBinario.Length == 5)
             {
-                GenesectByteBin = RHSBOF_Bit + RHSBOF_Bit + RHSBOF_Bit + GenesectByteBin;
+                byteFormaBinario = dígitoRelleno + dígitoRelleno + dígitoRelleno + byteFormaBinario;
             }
-            else if (GenesectByteBin.Length == 6)
+            else if (byteFormaBinario.Length == 6)
             {
-                GenesectByteBin = RHSBOF_Bit + RHSBOF_Bit + GenesectByteBin;
+                byteFormaBinario = dígitoRelleno + dígitoRelleno + byteFormaBinario;
             }
-            else if (GenesectByteBin.Length == 7)
+            else if (byteFormaBinario.Length == 7)
             {
-                GenesectByteBin = RHSBOF_Bit + GenesectByteBin;
+                byteFormaBinario = dígitoRelleno + byteFormaBinario;
             }
 
             // 0 marks an original record and 1 a resealed one. It is decided only by the lowest
             // bit of byte 0x40.
-            int oF = 0;
+            int resellado = 0;
 
             // Character 7 of the padded text is the least significant bit. For example 0x41 gives
-            // "01000001", so oF is 1.
-            if (GenesectByteBin.Substring(7, 1).Equals("0"))
-                oF = 0; // Original
+            // "01000001", so resellado is 1.
+            if (byteFormaBinario.Substring(7, 1).Equals("0"))
+                resellado = 0; // Original
 
             else
-                oF = 1; // Resellado
+                resellado = 1; // Resellado
 
             // Empezamos a modificar los datos nuevos.
             // =======================================
@@ -93,7 +91,7 @@ namespace PokéLAB.Colaboraciones.Zalsalix
             // Copies the record one byte at a time into the stream. The three special ranges write
             // all of their bytes in one pass and then move i forward, so the stream stays aligned
             // with the record offsets.
-            for (int i = 0; i < length; i++)
+            for (int i = 0; i < Pkm.TAMAÑO_BLOQUE; i++)
             {
                 // This branch is entered only when i is 0x4A. It writes all 20 bytes from 0x4A to
                 // 0x5D in order before the loop moves on.
@@ -248,7 +246,7 @@ namespace PokéLAB.Colaboraciones.Zalsalix
                         {
                             // For other trainer types from 0x00 to 0x0F, an original record has
                             // each blank pair clear the next one to 0x00 0x00.
-                            if (oF == 0) // Original
+                            if (resellado == 0) // Original
                             {
                                 if (data[0x48] != 0xFF && data[0x49] != 0xFF && data[0x4A] == 0x00 && data[0x4B] == 0x00)
                                 {
@@ -504,7 +502,7 @@ namespace PokéLAB.Colaboraciones.Zalsalix
                         }
                     }
 
-                    else if (oF == 1) // Resellado
+                    else if (resellado == 1) // Resellado
                     {
                         if (data[0x48] != 0xFF && data[0x49] != 0xFF && data[0x4A] == 0x00 && data[0x4B] == 0x00)
                         {
@@ -865,7 +863,7 @@ namespace PokéLAB.Colaboraciones.Zalsalix
                         {
                             // For other trainer types from 0x00 to 0x0F, a resealed record spreads
                             // 0xFF 0xFF forward through 0x75 once 0x6A-0x6B holds it.
-                            if (oF == 1) // Resellado
+                            if (resellado == 1) // Resellado
                             {
                                 if (data[0x68] != 0xFF && data[0x69] != 0xFF && data[0x6A] == 0x00 && data[0x6B] == 0x00)
                                 {
@@ -1119,10 +1117,10 @@ namespace PokéLAB.Colaboraciones.Zalsalix
 
                 else if (i == 0x77)
                 {
-                    // The && operators bind tighter than ||, so "oF == 0" applies only to the last
-                    // test, on 0x7E-0x7F equal to 0x33 0x75. Any other single match qualifies on
-                    // its own.
-                    if (data[0x08] == 0x81 && data[0x09] == 0x02 || data[0x08] == 0x82 && data[0x09] == 0x02 || data[0x7E] == 0x62 && data[0x7F] == 0xEA || data[0x80] == 0x04 && data[0x81] == 0x00 || data[0x80] == 0x4B && data[0x81] == 0x00 || data[0x7E] == 0x63 && data[0x7F] == 0xEA || data[0x80] == 0x3A && data[0x81] == 0x02 || data[0x80] == 0x03 && data[0x81] == 0x02 || data[0x7E] == 0x33 && data[0x7F] == 0x75 && oF == 0)
+                    // The && operators bind tighter than ||, so "resellado == 0" applies only to
+                    // the last test, on 0x7E-0x7F equal to 0x33 0x75. Any other single match
+                    // qualifies on its own.
+                    if (data[0x08] == 0x81 && data[0x09] == 0x02 || data[0x08] == 0x82 && data[0x09] == 0x02 || data[0x7E] == 0x62 && data[0x7F] == 0xEA || data[0x80] == 0x04 && data[0x81] == 0x00 || data[0x80] == 0x4B && data[0x81] == 0x00 || data[0x7E] == 0x63 && data[0x7F] == 0xEA || data[0x80] == 0x3A && data[0x81] == 0x02 || data[0x80] == 0x03 && data[0x81] == 0x02 || data[0x7E] == 0x33 && data[0x7F] == 0x75 && resellado == 0)
                     {
                         // Both bytes at 0x74-0x75 must differ from 0xFF and from 0x00 for the pair
                         // to count as in use. That case sets 0x76-0x77 to 0xFF 0xFF; a blank pair
@@ -1172,7 +1170,7 @@ namespace PokéLAB.Colaboraciones.Zalsalix
 
             // Exactly 136 bytes are read back. MemoryStream.ReadByte returns -1 at the end of the
             // stream, and the cast turns that into 0xFF.
-            byte[] newData = new byte[136];
+            byte[] newData = new byte[Pkm.TAMAÑO_BLOQUE];
             // The stream must be rewound before reading, because writing left the position at the
             // end.
             str.Position = 0;

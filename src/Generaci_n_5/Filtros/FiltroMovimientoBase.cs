@@ -6,9 +6,9 @@ namespace PokéLAB.Generación_5.Filtros
     {
         protected EnumBase _Base;
 
-        public FiltroMovimientoBase(object b)
+        public FiltroMovimientoBase(object baseMovimiento)
         {
-            _Base = (EnumBase)b;
+            _Base = (EnumBase)baseMovimiento;
         }
 
         public bool Apto(object objeto)

@@ -12,9 +12,9 @@ namespace PokéLAB.Generación_5.Filtros
             set { _Movimiento = value; }
         }
 
-        public FiltroPokémonAprendeMovimiento(object m)
+        public FiltroPokémonAprendeMovimiento(object movimiento)
         {
-            _Movimiento = (Movimiento)m;
+            _Movimiento = (Movimiento)movimiento;
         }
 
         public FiltroPokémonAprendeMovimiento() { }

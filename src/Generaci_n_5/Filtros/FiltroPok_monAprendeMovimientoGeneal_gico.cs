@@ -12,9 +12,9 @@ namespace PokéLAB.Generación_5.Filtros
             set { _Movimiento = value; }
         }
 
-        public FiltroPokémonAprendeMovimientoGenealógico(object m)
+        public FiltroPokémonAprendeMovimientoGenealógico(object movimiento)
         {
-            _Movimiento = (Movimiento)m;
+            _Movimiento = (Movimiento)movimiento;
         }
 
         public FiltroPokémonAprendeMovimientoGenealógico() { }

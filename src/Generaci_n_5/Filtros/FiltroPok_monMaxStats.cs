@@ -2,20 +2,20 @@ namespace PokéLAB.Generación_5.Filtros
 {
     public class FiltroPokémonMaxStats : IFiltro
     {
-        protected byte[] stats;
+        protected byte[] _Stats;
 
-        public FiltroPokémonMaxStats(object filtro)
+        public FiltroPokémonMaxStats(object stats)
         {
             // Needs six values aligned with Pokémon.Stats; a stat above its entry rejects.
-            stats = (byte[])filtro;
+            _Stats = (byte[])stats;
         }
 
-        public bool Apto(object o)
+        public bool Apto(object objeto)
         {
-            Pokémon pokémon = (Pokémon)o;
+            Pokémon pokémon = (Pokémon)objeto;
 
             for (byte i = 0; i < Stats.NUM_STATS; i++)
-                if (pokémon.Stats[i] > stats[i])
+                if (pokémon.Stats[i] > _Stats[i])
                     return false;
 
             return true;

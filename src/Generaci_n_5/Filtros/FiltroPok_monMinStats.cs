@@ -2,21 +2,21 @@ namespace PokéLAB.Generación_5.Filtros
 {
     public class FiltroPokémonMinStats : IFiltro
     {
-        protected byte[] stats;
+        protected byte[] _Stats;
 
-        public FiltroPokémonMinStats(object filtro)
+        public FiltroPokémonMinStats(object stats)
         {
             // The array must hold at least six values, one per stat, in the same order as
             // Pokémon.Stats.
-            stats = (byte[])filtro;
+            _Stats = (byte[])stats;
         }
 
-        public bool Apto(object o)
+        public bool Apto(object objeto)
         {
-            Pokémon pokémon = (Pokémon)o;
+            Pokémon pokémon = (Pokémon)objeto;
 
             for (byte i = 0; i < Stats.NUM_STATS; i++)
-                if (pokémon.Stats[i] < stats[i])
+                if (pokémon.Stats[i] < _Stats[i])
                     return false;
 
             return true;

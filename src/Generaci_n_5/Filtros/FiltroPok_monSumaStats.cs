@@ -13,16 +13,16 @@ namespace PokéLAB.Generación_5.Filtros
             _Suma = (uint)suma;
         }
 
-        public bool Apto(object o)
+        public bool Apto(object objeto)
         {
-            Pokémon pokémon = (Pokémon)o;
+            Pokémon pokémon = (Pokémon)objeto;
 
-            uint _SumaPokémon = 0;
+            uint sumaPokémon = 0;
             for (byte i = 0; i < pokémon.Stats.Length; i++)
-                _SumaPokémon += pokémon.Stats[i];
+                sumaPokémon += pokémon.Stats[i];
 
             // The sum acts only as a lower bound; there is no upper limit.
-            return _SumaPokémon >= _Suma;
+            return sumaPokémon >= _Suma;
         }
     }
 }

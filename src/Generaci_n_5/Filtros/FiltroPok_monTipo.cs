@@ -6,9 +6,9 @@ namespace PokéLAB.Generación_5.Filtros
     {
         private EnumTipos _Tipo = EnumTipos.AGUA;
 
-        public FiltroPokémonTipo(object t)
+        public FiltroPokémonTipo(object tipo)
         {
-            _Tipo = (EnumTipos) t;
+            _Tipo = (EnumTipos) tipo;
         }
 
         public bool Apto(object objeto)

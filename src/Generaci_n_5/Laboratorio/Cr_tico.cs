@@ -201,9 +201,9 @@ namespace PokéLAB.Generación_5.Laboratorio
             return 0;
         }
 
-        public static double Probabilidad(Movimiento m)
+        public static double Probabilidad(Movimiento movimiento)
         {
-            return Crítico.Probabilidad(m.Crítico);
+            return Crítico.Probabilidad(movimiento.Crítico);
         }
 
         /// <summary>

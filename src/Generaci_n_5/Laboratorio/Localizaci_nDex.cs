@@ -29,11 +29,11 @@ namespace PokéLAB.Generación_5.Laboratorio
             // Each line of the resource must hold at least three tab-separated fields: id, then
             // two names. A trailing empty line, a missing field or a non-numeric id makes the loop
             // throw and leaves the table unloaded.
-            string[] localizaciones = Resources.localizaciones_pkm.Split("\n".ToCharArray());
-            for (uint i = 0; i < localizaciones.Length; i++)
+            string[] líneas = Resources.localizaciones_pkm.Split("\n".ToCharArray());
+            for (uint i = 0; i < líneas.Length; i++)
             {
-                string[] localizaciónTmp = localizaciones[i].Split("\t".ToCharArray());
-                tmpLocalizaciones.Add(new LocalizaciónPokémon((Convert.ToInt32(localizaciónTmp[0])), new string[] { localizaciónTmp[1], localizaciónTmp[2] }));
+                string[] campos = líneas[i].Split("\t".ToCharArray());
+                tmpLocalizaciones.Add(new LocalizaciónPokémon((Convert.ToInt32(campos[0])), new string[] { campos[1], campos[2] }));
             }
             _Localizaciones = tmpLocalizaciones.ToArray();
             // Set only after every line parsed, so Cargado stays false if parsing threw partway.

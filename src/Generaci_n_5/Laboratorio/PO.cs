@@ -92,7 +92,7 @@ namespace PokéLAB.Generación_5.Laboratorio
             System.Xml.XmlNodeList xmlNodeListMovimientos = null;
             System.Xml.XmlNodeList xmlNodeListIVs = null;
             System.Xml.XmlNodeList xmlNodeListEVs = null;
-            System.Xml.XmlElement elementRaiz = null, elementoAuxiliar;
+            System.Xml.XmlElement elemento = null, elementoAuxiliar;
             POPokémon p = null;
 
             // With no resolver, the loader does not fetch external entities or DTDs named in the
@@ -102,11 +102,11 @@ namespace PokéLAB.Generación_5.Laboratorio
             xmlNodeList = xmlDoc.GetElementsByTagName("Team");
             // Only the first Team element is read; a file without one fails here with a null
             // reference.
-            elementRaiz = (System.Xml.XmlElement)xmlNodeList[0];
+            elemento = (System.Xml.XmlElement)xmlNodeList[0];
 
-            _Versión = System.Convert.ToInt32(elementRaiz.GetAttribute("version"));
-            _Generación = System.Convert.ToByte(elementRaiz.GetAttribute("gen"));
-            _Categoría = elementRaiz.GetAttribute("defaultTier");
+            _Versión = System.Convert.ToInt32(elemento.GetAttribute("version"));
+            _Generación = System.Convert.ToByte(elemento.GetAttribute("gen"));
+            _Categoría = elemento.GetAttribute("defaultTier");
 
             System.Xml.XmlNodeList xmlNodeListEntrenador = ((System.Xml.XmlElement)xmlNodeList[0]).GetElementsByTagName("Trainer");
             elementoAuxiliar = (System.Xml.XmlElement)xmlNodeListEntrenador[0];
@@ -121,43 +121,43 @@ namespace PokéLAB.Generación_5.Laboratorio
             xmlNodeListPokémons = ((System.Xml.XmlElement)xmlNodeList[0]).GetElementsByTagName("Pokemon");
             for (int i = 0; i < _Pokémons.Length; i++)
             {
-                elementRaiz = (System.Xml.XmlElement)xmlNodeListPokémons[i];
+                elemento = (System.Xml.XmlElement)xmlNodeListPokémons[i];
                 p = _Pokémons[i];
 
-                p.Objeto = System.Convert.ToUInt32(elementRaiz.GetAttribute("Item"));
-                p.Habilidad = System.Convert.ToByte(elementRaiz.GetAttribute("Ability"));
-                p.Número = System.Convert.ToUInt32(elementRaiz.GetAttribute("Num"));
-                p.Naturaleza = (EnumNaturalezas)System.Convert.ToByte(elementRaiz.GetAttribute("Nature"));
-                p.Brillante = elementRaiz.GetAttribute("Shiny") == "1";
-                p.Mote = elementRaiz.GetAttribute("Nickname");
-                p.Forma = System.Convert.ToByte(elementRaiz.GetAttribute("Forme"));
-                p.Felicidad = System.Convert.ToByte(elementRaiz.GetAttribute("Happiness"));
-                p.Nivel = System.Convert.ToByte(elementRaiz.GetAttribute("Lvl"));
+                p.Objeto = System.Convert.ToUInt32(elemento.GetAttribute("Item"));
+                p.Habilidad = System.Convert.ToByte(elemento.GetAttribute("Ability"));
+                p.Número = System.Convert.ToUInt32(elemento.GetAttribute("Num"));
+                p.Naturaleza = (EnumNaturalezas)System.Convert.ToByte(elemento.GetAttribute("Nature"));
+                p.Brillante = elemento.GetAttribute("Shiny") == "1";
+                p.Mote = elemento.GetAttribute("Nickname");
+                p.Forma = System.Convert.ToByte(elemento.GetAttribute("Forme"));
+                p.Felicidad = System.Convert.ToByte(elemento.GetAttribute("Happiness"));
+                p.Nivel = System.Convert.ToByte(elemento.GetAttribute("Lvl"));
                 // Only "2" loads as female; any other Gender value, such as a genderless "0",
                 // loads as not female, and Guardar writes it back as "1".
-                p.SexoMacho = elementRaiz.GetAttribute("Gender") != "2";
+                p.SexoMacho = elemento.GetAttribute("Gender") != "2";
 
                 // GetElementsByTagName searches the whole subtree, so each member needs four Move,
                 // six DV and six EV children, in that order.
                 xmlNodeListMovimientos = ((System.Xml.XmlElement)xmlNodeListPokémons[i]).GetElementsByTagName("Move");
                 for (int j = 0; j < p.Movimientos.Length; j++)
                 {
-                    elementRaiz = (System.Xml.XmlElement)xmlNodeListMovimientos[j];
-                    p.Movimientos[j] = System.Convert.ToUInt32(elementRaiz.InnerText);
+                    elemento = (System.Xml.XmlElement)xmlNodeListMovimientos[j];
+                    p.Movimientos[j] = System.Convert.ToUInt32(elemento.InnerText);
                 }
 
                 xmlNodeListIVs = ((System.Xml.XmlElement)xmlNodeListPokémons[i]).GetElementsByTagName("DV");
                 for (int j = 0; j < p.IVs.Length; j++)
                 {
-                    elementRaiz = (System.Xml.XmlElement)xmlNodeListIVs[j];
-                    p.IVs[j] = System.Convert.ToByte(elementRaiz.InnerText);
+                    elemento = (System.Xml.XmlElement)xmlNodeListIVs[j];
+                    p.IVs[j] = System.Convert.ToByte(elemento.InnerText);
                 }
 
                 xmlNodeListEVs = ((System.Xml.XmlElement)xmlNodeListPokémons[i]).GetElementsByTagName("EV");
                 for (int j = 0; j < p.EVs.Length; j++)
                 {
-                    elementRaiz = (System.Xml.XmlElement)xmlNodeListEVs[j];
-                    p.EVs[j] = System.Convert.ToByte(elementRaiz.InnerText);
+                    elemento = (System.Xml.XmlElement)xmlNodeListEVs[j];
+                    p.EVs[j] = System.Convert.ToByte(elemento.InnerText);
                 }
             }
         }

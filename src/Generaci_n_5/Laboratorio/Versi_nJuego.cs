@@ -34,7 +34,7 @@ namespace PokéLAB.Generación_5.Laboratorio
                 case 21: return EnumVersiones.NEGRO;
                 // This throws a plain Exception, not VersiónJuegoException, so a caller that
                 // catches only VersiónJuegoException will not catch an unknown byte here.
-                default: throw new Exception(VersiónJuegoException.MSG_VERSIÓN_INEXISETNTE + " (" + versión + ")");
+                default: throw new Exception(VersiónJuegoException.MSG_VERSIÓN_INEXISTENTE + " (" + versión + ")");
             }
         }
         /// <summary>
@@ -59,7 +59,7 @@ namespace PokéLAB.Generación_5.Laboratorio
                 case EnumVersiones.BLANCO:       return 20;
                 case EnumVersiones.NEGRO:        return 21;
                 
-                default: throw new Exception(VersiónJuegoException.MSG_VERSIÓN_INEXISETNTE + " (" + versión + ")");
+                default: throw new Exception(VersiónJuegoException.MSG_VERSIÓN_INEXISTENTE + " (" + versión + ")");
             }
         }
 
@@ -96,7 +96,7 @@ namespace PokéLAB.Generación_5.Laboratorio
                 default: 
                     // Unlike the two byte conversions, this method throws the typed
                     // VersiónJuegoException.
-                    throw new VersiónJuegoException(VersiónJuegoException.MSG_VERSIÓN_INEXISETNTE + " (" + versión + ")");
+                    throw new VersiónJuegoException(VersiónJuegoException.MSG_VERSIÓN_INEXISTENTE + " (" + versión + ")");
             }
         }
 
@@ -144,7 +144,7 @@ namespace PokéLAB.Generación_5.Laboratorio
 
     public class VersiónJuegoException : Exception
     {
-        public static string MSG_VERSIÓN_INEXISETNTE = "La versión no existe";
+        public static string MSG_VERSIÓN_INEXISTENTE = "La versión no existe";
         public VersiónJuegoException(string msg)
             : base(msg)
         { }
