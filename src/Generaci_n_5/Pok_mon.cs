@@ -275,7 +275,7 @@ namespace PokéLAB.Generación_5 {
 
                 // Example: bytes 0x06 0x00 give dat = 6 = binary 0110, so ev[0] = 2 and ev[1] = 1,
                 // and the rest are 0.
-                uint dat = (uint)_Datos[OFFSET_EV] + (uint)(_Datos[OFFSET_EV + 1] << 8);
+                uint dat = _Datos[OFFSET_EV] + (uint)(_Datos[OFFSET_EV + 1] << 8);
 
                 for (byte I = 0; I < Generación_5.Stats.NUM_STATS; I++) {
                     // Each effort value is 2 bits, so it ranges from 0 to 3.

@@ -21,20 +21,13 @@ namespace PokéLAB.Generación_5
         }
 
         /// <summary>
-        /// Fills _Nombres from the resources. The two arrays sized from the enum count are replaced
-        /// at once by the split results, so the final length is the number of resource lines, not
+        /// Fills _Nombres from the resources, so the length is the number of resource lines, not
         /// the number of enum values.
         /// </summary>
         public static void Cargar()
         {
-            _Nombres[0] = new string[Enum.GetValues(typeof(EnumTipos)).Length];
-            _Nombres[1] = new string[Enum.GetValues(typeof(EnumTipos)).Length];
-
-            string[] nombresESP = Resources.tipos_español.Split('\n');
-            string[] nombresENG = Resources.tipos_inglés.Split('\n');
-
-            _Nombres[0] = nombresESP;
-            _Nombres[1] = nombresENG;
+            _Nombres[0] = Resources.tipos_español.Split('\n');
+            _Nombres[1] = Resources.tipos_inglés.Split('\n');
         }
 
         /// <summary>

@@ -169,13 +169,13 @@ namespace PokéLAB.Generación_5.ComparadoresPokémon {
     }
     public class ComparadorSumaStats : IComparer<Pokémon> {
         public int Compare(Pokémon x, Pokémon y) {
-            // Totals are kept in int because six ushort stats can add up past ushort.MaxValue. For
-            // example, {45, 49, 49, 45, 65, 65} gives 318.
+            // Totals are kept in int, like the EV sums. For example, {45, 49, 49, 45, 65, 65} gives
+            // 318.
             int sx = 0, sy = 0;
-            foreach(ushort b in x.Stats) {
+            foreach(byte b in x.Stats) {
                 sx += b;
             }
-            foreach(ushort b in y.Stats) {
+            foreach(byte b in y.Stats) {
                 sy += b;
             }
             return sx.CompareTo(sy);
