@@ -130,8 +130,8 @@ namespace PokéLAB.Generación_5
                 bool encontrado = false;
                 // Scans for the bracket table[i] <= exp < table[i + 1]. The comma expression
                 // increments i after setting encontrado, so a hit leaves i one past the match and
-                // the i-- below steps back. If nothing matches (exp at or above the level-100 value), i
-                // ends at MAXNIVEL.
+                // the i-- below steps back. If nothing matches (exp at or above the level-100
+                // value), i ends at MAXNIVEL.
                 for (; !encontrado && i < Experiencia.MAXNIVEL; encontrado = Experiencia.TablaExperiencia[(byte)crecimiento, i] <= experiencia && experiencia < Experiencia.TablaExperiencia[(byte)crecimiento, i + 1], i++) ;
 
                 if (encontrado)
